@@ -1,0 +1,227 @@
+using System;
+using System.Windows.Forms;
+using System.IO.Ports;
+using System.Threading;
+using System.ComponentModel;
+using DevComponents.DotNetBar;
+
+namespace GALROLOR
+{
+    public partial class AutoCheck : Office2007Form
+    {
+        /// <summary>
+        /// The worker runs DoWork off the UI thread, reports one progress step per port tried and
+        /// hands the found port to the main window when it completes.
+        /// </summary>
+        private BackgroundWorker m_BackgroundWorker;
+        /// <summary>
+        /// The 11-byte probe frame sent to every candidate port; it starts with 0xab 0x10, the same
+        /// header CommConnectCmdIsOK accepts in a reply.
+        /// </summary>
+        private byte[] m_cSearchCommand = new byte[11] { 0xab, 0x10, 0, 100, 0, 0x01, 2, 0, 0x01, 0xe9, 19 };
+        public bool m_bIsFinishFlag = false;
+        public int m_uScanComItemNum = 0;
+        public string m_sCurComPort;
+        public FormMain m_tCurMainWnd = null;
+        public AutoCheck(FormMain m_tMainWnd)
+        {
+            InitializeComponent();
+            this.InitCommSet();
+
+            m_tCurMainWnd = m_tMainWnd;
+            this.m_BackgroundWorker = null;
+            this.m_BackgroundWorker = new BackgroundWorker();
+            this.m_BackgroundWorker.WorkerReportsProgress = true;
+            this.m_BackgroundWorker.WorkerSupportsCancellation = true;
+            this.m_BackgroundWorker.DoWork += new DoWorkEventHandler(this.DoWork);
+            this.m_BackgroundWorker.ProgressChanged += new ProgressChangedEventHandler(this.UpdateProgress);
+            this.m_BackgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.CompletedWork);
+        }
+
+        public void InitCommSet()
+        {
+            string[] m_Item = ComPort.PubComList.EnmuComDevice();
+            if (m_Item == null) return;
+            ShowComPortList(ref m_Item);
+        }
+
+        public void ShowComPortList(ref string[] m_Item)
+        {
+            for (int i = 0; i < m_Item.Length; i++)
+            {
+                ComItemList.Items.Add(m_Item[i]);
+            }
+            ComItemList.SelectedIndex = 0;
+        }
+        /// <summary>
+        /// Keeps only the "COMn" part of each name, one or two digits. For example "USB Serial
+        /// (COM12)" gives "COM12" and "Port COM3)" gives "COM3". Duplicates are dropped. A name
+        /// without "COM", or with fewer than five characters from it, throws.
+        /// </summary>
+        public string[] FormatComPortString(ref string[] m_Item)
+        {
+            System.Collections.Generic.List<string> m_ItemList = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < m_Item.Length; i++)
+            {
+                string m_sKeyStr = m_Item[i];
+                int m_uPosition = m_sKeyStr.IndexOf("COM");
+                m_sKeyStr = m_sKeyStr.Substring(m_uPosition, 5);
+                if (m_sKeyStr[4] <= '9' && m_sKeyStr[4] >= '0')
+                { }
+                else m_sKeyStr = m_sKeyStr.Substring(0, 4);
+                if (!m_ItemList.Contains(m_sKeyStr)) m_ItemList.Add(m_sKeyStr);
+            }
+            return m_ItemList.ToArray();
+        }
+        private void ShutWnd_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void OpenDevice_Click(object sender, EventArgs e)
+        {
+            if (!m_BackgroundWorker.IsBusy) m_BackgroundWorker.RunWorkerAsync(this);
+        }
+        /// <summary>
+        /// Accepts the reply if any adjacent byte pair is 0xab followed by 0x10 or 0x28. The loop
+        /// stops at m_uLength - 1 so pData[i + 1] stays in range.
+        /// </summary>
+        private bool CommConnectCmdIsOK(byte[] pData, int m_uLength)
+        {
+            bool m_IsRtnOk = false;
+            for (int i = 0; i < m_uLength - 1; i++)
+            {
+                if ((pData[i] == 0xab) && (pData[i + 1] == 0x10))//ack=0x10;产品输出的信息帧
+                {
+                    m_IsRtnOk = true;
+                    break;
+                }
+                else if ((pData[i] == 0xab) && (pData[i + 1] == 0x28))//ack=0x28
+                {
+                    m_IsRtnOk = true;
+                    break;
+                }
+            }
+            return m_IsRtnOk;
+        }
+
+        /// <summary>
+        /// Opens the port at 9600 8N1, sends the probe and waits up to about one second for any
+        /// bytes. It returns false if the port will not open, if nothing arrives in time, or if the
+        /// reply has no valid header.
+        /// </summary>
+        public bool CheckComPortIsPass(string m_sComPort)
+        {
+            SerialPort sRbSerailPort = null;
+            bool m_IsError = false;
+            sRbSerailPort = new SerialPort(m_sComPort, 9600, Parity.None, 8, StopBits.One);
+            sRbSerailPort.ReadBufferSize = 256;
+            sRbSerailPort.WriteBufferSize = 256;
+            if (!sRbSerailPort.IsOpen)
+            {
+                try
+                {
+                    sRbSerailPort.Open();
+                }
+                catch (System.Exception)
+                {
+                    m_IsError = true;
+                }
+                finally
+                {
+                    if (m_IsError) sRbSerailPort.Close();
+                }
+            }
+            
+            if (sRbSerailPort.IsOpen == false) return false;
+            sRbSerailPort.Write(m_cSearchCommand, 0, 11);
+            // Discarding right after the write clears only input that was already buffered, so a
+            // stale reply is not mistaken for this device's answer.
+            sRbSerailPort.DiscardInBuffer();
+            sRbSerailPort.DiscardOutBuffer();
+            DateTime StartTime = DateTime.Now;
+            bool blWaitStatus = true;
+            while (blWaitStatus)
+            {
+                // Polls every 200 ms. The timeout test follows the data test, so a port gets about
+                // five polls, and data arriving on the last poll still counts.
+                Thread.Sleep(200);
+                if (sRbSerailPort.BytesToRead > 0)
+                {
+                    break;
+                }
+                else if (DateTime.Now.Subtract(StartTime).TotalMilliseconds > 1000)
+                {
+                    if (sRbSerailPort.IsOpen) sRbSerailPort.Close();
+                    blWaitStatus = false;
+                    return false;
+                }// check timeout
+            }
+            // The array is sized from BytesToRead at this moment. Bytes that arrive later are not
+            // read.
+            byte[] ReceiveArray = new byte[sRbSerailPort.BytesToRead];
+            int nCount = sRbSerailPort.Read(ReceiveArray, 0, ReceiveArray.Length);
+            if (sRbSerailPort.IsOpen)
+            {
+                sRbSerailPort.Close();
+                sRbSerailPort.Dispose();
+                Thread.Sleep(2);
+            }
+            if (nCount > 0)
+            {
+                if (CommConnectCmdIsOK(ReceiveArray, nCount)) return true;
+                else return false;
+            }
+            return false;
+        }
+
+        private void DoWork(object sender, DoWorkEventArgs e)
+        {
+            // Turning this off lets DoWork write to the combo box, label and progress bar from the
+            // worker thread.
+            Control.CheckForIllegalCrossThreadCalls = false;
+            BackgroundWorker worker = sender as BackgroundWorker;
+
+            m_uScanComItemNum = ComItemList.Items.Count;
+            if (m_uScanComItemNum <= 0) return;
+            StatusLable.Text = ""; m_bIsFinishFlag = false;
+            PrgssItem.Maximum = m_uScanComItemNum;
+            PrgssItem.Value = 0; PrgssItem.Step = 1;
+            for (int i = 0; i < m_uScanComItemNum; i++)
+            {
+                // Each port tried advances the bar by one step in UpdateProgress, so the bar
+                // counts ports tried and the percentage value is not used.
+                worker.ReportProgress(i + 1);
+                 m_sCurComPort = ComItemList.Items[i].ToString();
+                if(this.CheckComPortIsPass( m_sCurComPort))
+                {
+                    // On a match the bar is pushed to full and m_sCurComPort keeps the matching
+                    // port, which CompletedWork then opens.
+                    worker.ReportProgress(m_uScanComItemNum);
+                    PrgssItem.Value = m_uScanComItemNum;
+                    m_bIsFinishFlag = true;
+                    return;
+                }
+            }
+        }
+
+        private void UpdateProgress(object sender, ProgressChangedEventArgs e)
+        {
+            int percent = e.ProgressPercentage;
+            // The bar is capped at Maximum, so extra reports after a match cannot overflow it.
+            if (PrgssItem.Value < PrgssItem.Maximum) PrgssItem.Value += PrgssItem.Step;
+        }
+
+        private void CompletedWork(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // m_bIsFinishFlag is false when there are no ports or no port answered; only then is
+            // the not-found message shown.
+            if (!m_bIsFinishFlag) StatusLable.Text = "未检测到合适的串口!";
+            else
+            {
+                if (m_tCurMainWnd.OpenCommPort(m_sCurComPort)) StatusLable.Text = "打开串口成功!";
+                else StatusLable.Text = "打开串口失败!";
+            }
+        }
+    }
+}

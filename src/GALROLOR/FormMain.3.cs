@@ -1,0 +1,224 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using System.Collections.Generic;
+
+namespace GALROLOR
+{
+    public partial class FormMain : DevComponents.DotNetBar.Office2007Form
+    {
+        protected override void WndProc(ref System.Windows.Forms.Message m)
+
+        {
+            //拦截消息  
+
+            if (m.Msg == FormMain.WM_AUTORUN)
+            {
+                // A custom WM_AUTORUN message is how a new measurement reaches the grid, so the
+                // row is added on the window's own thread inside the message loop.
+                ShowGridItem();
+
+            }
+            else if (m.Msg == WM_SYSCOMMAND)
+            {//截获窗口消息  
+
+                if (m.WParam.ToInt32() == SC_MINIMIZE)
+                {//判断是最小化  
+
+                }
+
+
+                if (m.WParam.ToInt32() == SC_MAXIMIZE)
+                {  //判断是最大化  
+                    // The bottom panel is laid out again before the base call, so it is sized for
+                    // the window as it was before maximizing.
+                    LayoutBottom();
+
+                }
+                // Every system command still reaches the base class; dropping this call would stop
+                // minimize, maximize and close from working.
+                base.WndProc(ref m);                //调用基类方法，使窗口正常进行  
+            }
+            else
+            {
+                base.WndProc(ref m);                //调用基类方法，使窗口正常进行  
+            }
+        }  
+
+        private void FormMain_Deactivate(object sender, EventArgs e)
+        {
+        }
+        /// <summary>
+        /// Only the first record whose time string matches is removed. Breaking right after Remove
+        /// is required, because going on with the foreach after changing the list would throw.
+        /// </summary>
+        public void DelteListItemByTime(string m_sTime)
+        {
+            if (string.IsNullOrEmpty(m_sTime)) return;
+            if (m_ExeclList == null) return;
+
+            foreach (var item in m_ExeclList)
+            {
+                if (item.m_cDateTm == m_sTime)
+                {
+                    // A pass record is the one whose m_bPass equals MOUSEEVENTF_RIGHTUP; every
+                    // other value counts as a fail. Both totals are clamped so they never drop
+                    // below zero.
+                    if (item.m_bPass == MOUSEEVENTF_RIGHTUP)
+                        m_uSuccessTolNum = m_uSuccessTolNum <= 0 ? 0 : --m_uSuccessTolNum;
+                    else
+                        m_uFailTolNum = m_uFailTolNum <= 0 ? 0 : --m_uFailTolNum;
+
+
+                    m_ExeclList.Remove(item);
+                    break;
+                }
+            }
+        }
+        /// <summary>
+        /// Only the database row is deleted here; the list and the totals must be updated
+        /// separately through DelteListItemByTime.
+        /// </summary>
+        public void DelteDBItemByTime(string m_sTime)
+        {
+            if (string.IsNullOrEmpty(m_sTime)) return;
+
+            SqlLiteHelper.HCOperaDB localdb = new SqlLiteHelper.HCOperaDB();
+            localdb.DeleteItemByTime(m_sTime);
+
+        }
+        public void RefreshDataItem()
+        {
+            // The total is always the pass count plus the fail count, so it stays correct after
+            // deletions.
+            m_TotalNumber.Text = (m_uSuccessTolNum + m_uFailTolNum).ToString();
+            m_SuccessNumber.Text = (m_uSuccessTolNum).ToString();
+            m_FailNumber.Text = (m_uFailTolNum).ToString();
+
+        }
+        
+        /// <summary>
+        /// The checks run in order and the later ones overwrite the earlier ones. Role 3 also meets
+        /// the 0x1 and 0x2 tests, and an admin ID overrides any role. Quit is only enabled for
+        /// admin IDs, and Settings only when bit 0x2 is set or the user is an admin.
+        /// </summary>
+        public void SetRoleEnbale()
+        {
+            DevComponents.DotNetBar.ButtonItem quitItem;
+            DevComponents.DotNetBar.ButtonItem SettingItem;
+            if (Program.m_tUser.m_iUsrRole == 0)//normal user,no Settigns
+            {
+                // The menu items are looked up by position, so reordering the bar breaks these
+                // casts.
+                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                quitItem.Enabled = false;
+                SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
+                SettingItem.Enabled = false;
+            }
+
+            if ((Program.m_tUser.m_iUsrRole & 0x1) == 1)      //Enable delete and Sign
+            {
+                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                quitItem.Enabled = false;
+                SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
+                SettingItem.Enabled = false;
+            }
+            if ((Program.m_tUser.m_iUsrRole & 0x2) == 2)      //Enable Setting
+            {
+                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                quitItem.Enabled = false;
+                SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
+                SettingItem.Enabled = true;
+            }
+            if ((Program.m_tUser.m_iUsrRole & 0x3) == 3)     //Enable Delect @ Setting
+            {
+                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                quitItem.Enabled = false;
+                SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
+                SettingItem.Enabled = true;
+            }
+
+            if (Program.m_tUser.m_sUsrIDShow == "admin" 
+                || Program.m_tUser.m_sUsrIDShow == "888888")//Administrator--All function
+            {
+                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                quitItem.Enabled = true;
+                SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
+                SettingItem.Enabled = true;
+            }
+        }
+
+        private void ShowGridItem()
+        {
+            string strTest;
+            if (m_tShowItem.m_bPass == MOUSEEVENTF_RIGHTUP) strTest = "Pass"; else strTest = "NG";
+
+            if (LessonGridCtrl == null) return;
+
+            string strA, strB, strC;
+            // The row number is the row count before adding, so numbering starts at 0.
+            int iIdx = LessonGridCtrl.Rows.Count;
+            DataGridViewRow dataRow = new DataGridViewRow();
+
+            // 255 marks a channel with no reading, shown as "--". Other values are percentages,
+            // for example 87.5 is shown as 87.5% with P1.
+            if (m_tShowItem.m_fTestValueA == 255)
+                strA = "--";
+            else
+                strA = string.Format("{0:P1}", m_tShowItem.m_fTestValueA / 100f);
+
+            if (m_tShowItem.m_fTestValueB == 255)
+                strB = "--";
+            else
+                strB = string.Format("{0:P1}", m_tShowItem.m_fTestValueB / 100f);
+
+
+            if (m_tShowItem.m_fTestValueC == 255)
+                strC = "--";
+            else
+                strC = string.Format("{0:P1}", m_tShowItem.m_fTestValueC / 100f);
+
+
+            dataRow.CreateCells(LessonGridCtrl);
+            dataRow.Cells[0].Value = iIdx;
+            dataRow.Cells[1].Value = strA;
+            dataRow.Cells[2].Value = strB;
+            dataRow.Cells[3].Value = strC;
+            dataRow.Cells[4].Value = strTest;
+            dataRow.Cells[5].Value = m_tShowItem.m_cDateTm;
+            dataRow.Cells[6].Value = "Delete";
+            // The Delete cell's tag holds the record number for the delete handler.
+            dataRow.Cells[6].Tag = m_tShowItem.m_uNO;
+
+            if (m_tShowItem.m_bPass != MOUSEEVENTF_RIGHTUP)
+            {
+                // On a fail, bits 0x1, 0x2 and 0x4 of m_bPass mark channels A, B and C in red.
+                if ((m_tShowItem.m_bPass & 0x1) == 0x1) dataRow.Cells[1].Style.ForeColor = System.Drawing.Color.Red;
+                if ((m_tShowItem.m_bPass & 0x2) == 0x2) dataRow.Cells[2].Style.ForeColor = System.Drawing.Color.Red;
+                if ((m_tShowItem.m_bPass & 0x4) == 0x4) dataRow.Cells[3].Style.ForeColor = System.Drawing.Color.Red;
+                dataRow.Cells[4].Style.ForeColor = System.Drawing.Color.Red;
+            }
+
+            LessonGridCtrl.Rows.Add(dataRow);
+            if (LessonGridCtrl.Rows.Count > 0)
+            {
+                LessonGridCtrl.FirstDisplayedScrollingRowIndex = LessonGridCtrl.Rows.Count - 1;
+                LessonGridCtrl.Refresh();
+            }
+
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+
+            }
+            // notifyIcon1 is disposed outside the disposing check, so it runs on every Dispose
+            // call.
+            notifyIcon1.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}
