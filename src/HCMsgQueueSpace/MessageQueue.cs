@@ -26,7 +26,7 @@ namespace HCMsgQueueSpace
             m_cDataBuf = new byte[m_uSize];
         }
     }
-    public class MessageQueue
+    public class HCMsgQueue
     {
         const uint MSGSIZE = 20;
 
@@ -46,7 +46,7 @@ namespace HCMsgQueueSpace
         private static uint m_uCmdFastQueueIn = 0;
         private static uint m_uCmdFastQueueOut = 0;
 
-        public MessageQueue()
+        public HCMsgQueue()
         {
             m_uQueueIn = 0;
             m_uQueueOut = 0;
@@ -77,6 +77,7 @@ namespace HCMsgQueueSpace
 
         public static void PutDataIntoQueue(MsgNode m_tCurMsgQueue)
         {
+            m_tCurMsgQueue.m_cDataBuf = (byte[])m_tCurMsgQueue.m_cDataBuf.Clone();     //保存数据副本
             m_tMsgQueue[m_uQueueIn] = m_tCurMsgQueue;
             m_uQueueIn++;
             if (m_uQueueIn >= BUFFERSIZE) m_uQueueIn = 0;
