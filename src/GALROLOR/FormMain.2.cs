@@ -1,5 +1,4 @@
 using HCCommPort;
-using HCSuperLinkSvrCopyItemNs;
 using SqlLiteHelper;
 using DevComponents.DotNetBar;
 using HCMsgQueueSpace;
@@ -10,9 +9,7 @@ using System.Resources;
 using System.Timers;
 using System.Windows;
 using System.Windows.Forms;
-using DotNetBarSuperGridItem;
 using DataDoWith;
-using AutoMateClass;
 
 namespace GALROLOR
 {
@@ -48,7 +45,7 @@ namespace GALROLOR
             // fail on large exports.
             NPOI.SS.UserModel.ICellStyle styleAbnormal = hssfworkbook.CreateCellStyle();
             NPOI.SS.UserModel.IFont fontAbnormal = hssfworkbook.CreateFont();
-            fontAbnormal.Color = NPOI.HSSF.Util.HSSFColor.RED.index;
+            fontAbnormal.Color = NPOI.HSSF.Util.HSSFColor.Red.Index;
             fontAbnormal.IsItalic = true; //设置字体为红色斜体  
             styleAbnormal.SetFont(fontAbnormal);
 
@@ -332,6 +329,41 @@ namespace GALROLOR
             }
         }
 
+        //选择文件名并导出数据
+        /// <summary>
+        /// Asks for an .xls file name and writes the records and totals to it with CreateExcel.
+        /// A cancelled dialog writes nothing.
+        /// </summary>
+        public void ExportDataExcel(ref List<ExcelData> m_tDataList)
+        {
+            SaveFileDialog m_tSaveDlg = new SaveFileDialog();
+            m_tSaveDlg.Filter = "Excel files (*.xls)|*.xls";
+            m_tSaveDlg.DefaultExt = "xls";
+            m_tSaveDlg.AddExtension = true;
+            m_tSaveDlg.Title = "Export";
+            m_tSaveDlg.FileName = DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
+            if (m_tSaveDlg.ShowDialog(this) != DialogResult.OK)
+            {
+                m_tSaveDlg.Dispose();
+                return;
+            }
+            string m_sFileName = m_tSaveDlg.FileName;
+            m_tSaveDlg.Dispose();
+            CreateExcel(ref m_tDataList, m_sFileName, ref Program.m_tUser, ref m_tCurSysConfig, m_uSuccessTolNum, m_uFailTolNum);
+        }
+
+        //导出当前的所有测试记录
+        public void ExportExcelItem()
+        {
+            ExportDataExcel(ref m_ExeclList);
+        }
+
+        //导出
+        private void ExportExcel_Click(object sender, EventArgs e)
+        {
+            ExportExcelItem();
+        }
+
         // 设备设置面板
         public void ShowConfigDlg(ref SysConfig m_tCurSet)
         {            
@@ -522,11 +554,11 @@ namespace GALROLOR
             // The handler runs on a thread-pool thread. The cross-thread check is turned off so
             // the progress dialog and later UI updates do not throw; this setting is process-wide.
             Control.CheckForIllegalCrossThreadCalls = false;
-            ProgressDlg m_tProgBarDlg = new ProgressDlg(this);
+            AutoCheck m_tProgBarDlg = new AutoCheck(this);
             // ShowDialog blocks this timer thread until the connection attempt finishes. The
             // result is read before Dispose.
             m_tProgBarDlg.ShowDialog();
-            m_bConnectFlag = m_tProgBarDlg.m_bIsConnectFlag;
+            m_bConnectFlag = m_tProgBarDlg.m_bIsFinishFlag;
             m_bTimeOutStartFlag = false;
             m_tProgBarDlg.Dispose();
             if (m_bConnectFlag == false)
@@ -911,7 +943,7 @@ namespace GALROLOR
 
             // 刷新显示
             m_tShowItem = m_tTempData;
-            PostMessage(this.Handle, WM_AUTORUN, 1688, 1688);
+            BeginInvoke(new MethodInvoker(ShowGridItem));
         }
 
         //发送获取设备型号命令

@@ -13,10 +13,10 @@ namespace GALROLOR
         {
             //拦截消息  
 
-            if (m.Msg == FormMain.WM_AUTORUN)
+            // Only the message posted with wParam 1688: Mono uses 0x401 for its own mouse-enter message.
+            if (m.Msg == FormMain.WM_AUTORUN && m.WParam.ToInt32() == 1688)
             {
-                // A custom WM_AUTORUN message is how a new measurement reaches the grid, so the
-                // row is added on the window's own thread inside the message loop.
+                // A WM_AUTORUN message adds m_tShowItem to the grid on the window's own thread.
                 ShowGridItem();
 
             }
@@ -75,6 +75,30 @@ namespace GALROLOR
                     break;
                 }
             }
+        }
+        /// <summary>
+        /// The Delete button of a grid row (column 6, Contact). Allowed for users whose role has
+        /// bit 0x01 ("Delete data") and for the admin IDs of SetRoleEnbale. The record is found by
+        /// its time string (column 5, TimeItem) and removed from the database, the list and the
+        /// totals, and the grid, and the counts are shown again.
+        /// </summary>
+        private void LessonGridCtrl_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != 6)
+                return;
+            if ((Program.m_tUser.m_iUsrRole & 0x1) != 1
+                && Program.m_tUser.m_sUsrIDShow != "admin"
+                && Program.m_tUser.m_sUsrIDShow != "888888")
+            {
+                MessageBoxEx.UseSystemLocalizedString = false;
+                MessageBoxEx.Show("No permission to delete data!", "System prompt", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            string m_sTime = Convert.ToString(LessonGridCtrl.Rows[e.RowIndex].Cells[5].Value);
+            DelteDBItemByTime(m_sTime);        //删除数据库记录
+            DelteListItemByTime(m_sTime);      //删除列表记录并更新统计
+            LessonGridCtrl.Rows.RemoveAt(e.RowIndex);
+            RefreshDataItem();
         }
         /// <summary>
         /// Only the database row is deleted here; the list and the totals must be updated
@@ -147,6 +171,45 @@ namespace GALROLOR
                 SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
                 SettingItem.Enabled = true;
             }
+        }
+
+        /// <summary>
+        /// Reads the stored results into the list, in the order they were stored, and counts
+        /// them: m_bPass 0x10 is a pass, anything else a fail.
+        /// </summary>
+        public void ReadListItemFromsSqlLite(ref List<ExcelData> m_tDataList, ref uint m_uPassNum, ref uint m_uFailNum)
+        {
+            SqlLiteHelper.HCOperaDB localdb = new SqlLiteHelper.HCOperaDB();
+            System.Data.DataSet m_tDataSet = localdb.GetAllDataItem();
+            foreach (System.Data.DataRow m_tRow in m_tDataSet.Tables[0].Rows)
+            {
+                ExcelData m_tItem = new ExcelData();
+                m_tItem.m_uNO = (uint)m_tDataList.Count + 1;
+                m_tItem.m_fTestValueA = Convert.ToSingle(m_tRow["ValueA"]);
+                m_tItem.m_fTestValueB = Convert.ToSingle(m_tRow["ValueB"]);
+                m_tItem.m_fTestValueC = Convert.ToSingle(m_tRow["ValueC"]);
+                m_tItem.m_bPass = Convert.ToByte(m_tRow["PassFlag"]);
+                m_tItem.m_cDateTm = Convert.ToString(m_tRow["TestTime"]);
+                if (m_tItem.m_bPass == MOUSEEVENTF_RIGHTUP)
+                    m_uPassNum++;
+                else
+                    m_uFailNum++;
+                m_tDataList.Add(m_tItem);
+            }
+        }
+
+        /// <summary>
+        /// Adds one grid row per record, each exactly as ShowGridItem shows a new result.
+        /// </summary>
+        public void LoadItemToSuperGrid(ref List<ExcelData> m_tDataList)
+        {
+            ExcelData m_tLastItem = m_tShowItem;
+            foreach (ExcelData m_tItem in m_tDataList)
+            {
+                m_tShowItem = m_tItem;
+                ShowGridItem();
+            }
+            m_tShowItem = m_tLastItem;
         }
 
         private void ShowGridItem()

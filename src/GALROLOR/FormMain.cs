@@ -62,6 +62,7 @@ namespace GALROLOR
         public uint m_uFailTolNum;                  //测试失败的总数
         public uint m_uFullCounter;                  //计数器计数值
         public ExcelData m_tShowItem;          //数据显示列表
+        public static FormMain m_uMainWnd = null;     //主窗口，供数据线程的回调函数使用
         private DevComponents.DotNetBar.DotNetBarManager dotNetBarManager1;
         private DevComponents.DotNetBar.DockSite barBottomDockSite;
         private DevComponents.DotNetBar.DockSite barLeftDockSite;
@@ -143,10 +144,10 @@ namespace GALROLOR
         /// </summary>
         byte[] m_cReplayCmd = { 0xab, 0x28, 0x00, 0x00, 0x00, 0x04, 0x78, 0x05 };        //回复仪器的命令
         /// <summary>
-        /// Results from the data thread reach the UI through this callback, in the form of an event
-        /// type and two ints.
+        /// Results from the data thread reach the UI through this callback, in the form of
+        /// NotifyCallback.
         /// </summary>
-        public delegate void NotifyTestResult(DataDoWith.EVT_NOTIFY_TYPE what, int wp, int lp);
+        public delegate void NotifyTestResult(ref DataDoWith.ResultStatus m_uStatus);
         public NotifyTestResult NotifyBackFun = null;       //处理返回数据的线程函数，由线程自动调用
         public bool m_bIsBraviZoUser = true;   //是否显示公司信息，默认显示
         private System.ComponentModel.IContainer components = null;
@@ -190,6 +191,72 @@ namespace GALROLOR
                 this.Text = "LENS Transmission Meter V2.1";      //标题
             else
                 this.Text = "Transmission Meter V2.1";           //标题
+        }
+
+        /// <summary>
+        /// A second copy of the program signals Program.ProgramStarted and exits. This runs on a
+        /// thread-pool thread, so the window is brought back to normal and to the front on its
+        /// own thread.
+        /// </summary>
+        public void OnProgramStarted(object state, bool timedOut)
+        {
+            this.Invoke(new MethodInvoker(delegate ()
+            {
+                this.Show();
+                if (this.WindowState == FormWindowState.Minimized)
+                    this.WindowState = FormWindowState.Normal;      //还原窗口
+                this.BringToFront();
+                this.Activate();        //显示到最前面
+            }));
+        }
+
+        /// <summary>
+        /// Reads section TESTCURCONFIG of SystemConfig.ini, by the keys that
+        /// SysMeterConfig.SaveIniConfig writes, into m_tCurSysConfig. A missing file or key gives
+        /// the value that "Restore default settings" sets: all three wavelengths on with limits
+        /// 90% and 10%, mode 0, pass 2, NG 3, total 100, deviation 1.
+        /// </summary>
+        public void ReadIniConfig()
+        {
+            Ini.IniFile IniFile = new Ini.IniFile(AppDomain.CurrentDomain.BaseDirectory + "SystemConfig.ini");
+            // Like SaveIniConfig, the floats are in the current culture.
+            uint ReadUInt(string m_sKey, uint m_uDefault)
+            {
+                uint m_uValue;
+                return uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", m_sKey), out m_uValue) ? m_uValue : m_uDefault;
+            }
+            float ReadFloat(string m_sKey, float m_fDefault)
+            {
+                float m_fValue;
+                return float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", m_sKey), out m_fValue) ? m_fValue : m_fDefault;
+            }
+
+            m_tCurSysConfig.m_uTestItem550 = ReadUInt("TESTITEM550", 1);
+            m_tCurSysConfig.m_uTestItem850 = ReadUInt("TESTITEM850", 1);
+            m_tCurSysConfig.m_uTestItem940 = ReadUInt("TESTITEM940", 1);
+            m_tCurSysConfig.m_uWaveLimitUp550 = ReadFloat("TESTUP550", 90);
+            m_tCurSysConfig.m_uWaveLimitDown550 = ReadFloat("TESTDOWN550", 10);
+            m_tCurSysConfig.m_uWaveLimitUp850 = ReadFloat("TESTUP850", 90);
+            m_tCurSysConfig.m_uWaveLimitDown850 = ReadFloat("TESTDOWN850", 10);
+            m_tCurSysConfig.m_uWaveLimitUp940 = ReadFloat("TESTUP940", 90);
+            m_tCurSysConfig.m_uWaveLimitDown940 = ReadFloat("TESTDOWN940", 10);
+            m_tCurSysConfig.m_uTestMode = ReadUInt("TESTMODE", 0);
+            m_tCurSysConfig.m_uPassNum = ReadUInt("TESTPASSNUM", 2);
+            m_tCurSysConfig.m_uFailNum = ReadUInt("TESTFAILNUM", 3);
+            m_tCurSysConfig.m_uWaveOffset = ReadFloat("TESTOFFSETV", 1);
+            m_tCurSysConfig.m_uTotalNum = ReadUInt("TESTTOTALNUM", 100);
+        }
+
+        /// <summary>
+        /// Shows the configuration ReadIniConfig read: each wavelength row on or grey with its
+        /// limits, and the PASS, NG and Total counts.
+        /// </summary>
+        public void ShowConfig()
+        {
+            Set850nmEnbale(m_tCurSysConfig.m_uTestItem850 == 1 ? true : false);     //850nm
+            Set550nmEnbale(m_tCurSysConfig.m_uTestItem550 == 1 ? true : false);     //550nm
+            Set940nmEnbale(m_tCurSysConfig.m_uTestItem940 == 1 ? true : false);     //940nm
+            RefreshDataItem();      //显示统计数
         }
 
         #region 窗口构建部分
@@ -479,6 +546,20 @@ namespace GALROLOR
             tUISet.SetMainUIOrgWidthHeight(1235, 360);
             tUISet.SetUIPoisition(4, 3, 1230, 336, LessonGridCtrl);
         }
+
+        //窗口显示或改变大小时重新布局
+        private void FormMain_Resize(object sender, EventArgs e)
+        {
+            // A minimized window has no client area to lay out. The panels come first, because
+            // ResizeControl scales from their new sizes.
+            if (this.WindowState == FormWindowState.Minimized)
+                return;
+            LayoutPanel();
+            ResizeControl();
+            // The bottom bar exists only once FormMain_Load has run CreateToolbar.
+            if (dotNetBarManager1.Bars["barBottom"] != null)
+                LayoutBottom();
+        }
         #endregion
 
         public void FormMain_Load(object sender, EventArgs e)
@@ -630,6 +711,72 @@ namespace GALROLOR
                 this.m_550RT.Text = "";
                 this.m_550Down.Text = "";
             }
+        }
+
+        //启动940nm测试按键
+        public void Set940nmEnbale(bool m_bEnable)
+        {
+            // This matches the 850 nm routine, but uses blue for the row colour.
+            if (m_bEnable)      //启动940nm测试
+            {
+                this.m_940Block.BackgroundStyle.BackColor = System.Drawing.Color.Blue;
+                this.m_940Block.Refresh();
+                this.m_940Lable.ForeColor = System.Drawing.Color.Blue;
+                this.m_940Lable.Refresh();
+                this.m_940Up.BackgroundStyle.BackColor = System.Drawing.SystemColors.MenuHighlight;
+                this.m_940Up.Refresh();
+                this.m_940RT.BackgroundStyle.BackColor = System.Drawing.Color.Gray;
+                this.m_940RT.Refresh();
+                this.m_940Down.BackgroundStyle.BackColor = System.Drawing.SystemColors.MenuHighlight;
+                this.m_940Down.Refresh();
+                this.m_940Up.Text = m_tCurSysConfig.m_uWaveLimitUp940.ToString("F1") + "%";
+                this.m_940RT.Text = "";
+                this.m_940Down.Text = m_tCurSysConfig.m_uWaveLimitDown940.ToString("F1") + "%";
+            }
+            else        //关闭940nm测试
+            {
+                this.m_940Block.BackgroundStyle.BackColor = System.Drawing.Color.Gray;
+                this.m_940Block.Refresh();
+                this.m_940Lable.ForeColor = System.Drawing.Color.Gray;
+                this.m_940Lable.Refresh();
+                this.m_940Up.BackgroundStyle.BackColor = System.Drawing.Color.Gray;
+                this.m_940Up.Refresh();
+                this.m_940RT.BackgroundStyle.BackColor = System.Drawing.Color.Gray;
+                this.m_940RT.Refresh();
+                this.m_940Down.BackgroundStyle.BackColor = System.Drawing.Color.Gray;
+                this.m_940Down.Refresh();
+                this.m_940Up.Text = "";
+                this.m_940RT.Text = "";
+                this.m_940Down.Text = "";
+            }
+        }
+
+        //设置通讯状态指示
+        /// <summary>
+        /// Shows the link state on the bottom bar's "lStatus" label (the Success image while the
+        /// link is up, Fail while it is down), enables "Disconnect" only while it is up, and shows
+        /// m_sComPortTip in the "Serial port:" item. Before CreateToolbar has run there are no
+        /// bars, and nothing is shown.
+        /// </summary>
+        public void SetLedEnbale(bool m_bEnable)
+        {
+            Bar bottomBar = dotNetBarManager1.Bars["barBottom"];
+            if (bottomBar == null)
+                return;
+            LabelItem statusLabel = (LabelItem)bottomBar.Items["lStatus"];
+            BaseItem mSystemSetItem = dotNetBarManager1.Bars[0].Items["mSystemSet"];
+            if (m_bEnable)      //通讯正常
+            {
+                statusLabel.Text = "Device connected";
+                statusLabel.Image = GALROLOR.Properties.Resources.Success;
+            }
+            else        //通讯中断
+            {
+                statusLabel.Text = "Device disconnected";
+                statusLabel.Image = GALROLOR.Properties.Resources.Fail;
+            }
+            mSystemSetItem.SubItems["mShutPort"].Enabled = m_bEnable;
+            mSystemSetItem.SubItems["mComPort"].Text = "Serial port:" + m_sComPortTip;
         }
     }
 }

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using SqlLiteHelper;
+using Xunit;
+
+namespace GALROLOR.Tests
+{
+    public class FormMainTests
+    {
+        const string T0 = "2024-01-01 10:00:00", T1 = "2024-01-01 10:00:05", T2 = "2024-01-01 10:00:09";
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>A new database holding a pass, a fail (550 nm out) and a "--" record, in that order.</summary>
+        static void StoreThreeResults()
+        {
+            TestSupport.NewDatabase();
+            TestSupport.IniPath();
+            HCOperaDB db = new HCOperaDB();
+            db.AddDataItemToDB("85.5", "70.0", "60.0", 0x10, T0);
+            db.AddDataItemToDB("95.5", "70.0", "60.0", 0x01, T1);
+            db.AddDataItemToDB("255.0", "255.0", "255.0", 0x07, T2);
+        }
+
+        static string[] Times(FormMain f)
+        {
+            return f.m_ExeclList.Select(i => i.m_cDateTm).ToArray();
+        }
+
+        static string[] Counts(FormMain f)
+        {
+            return new[] { Field<Label>(f, "m_SuccessNumber").Text, Field<Label>(f, "m_FailNumber").Text, Field<Label>(f, "m_TotalNumber").Text };
+        }
+
+        [Fact]
+        public void StoredResults_ComeBackInListGridAndTotals()
+        {
+            StoreThreeResults();
+            using (FormMain f = new FormMain())
+            {
+                Assert.Equal(new[] { T0, T1, T2 }, Times(f));
+                Assert.Equal(new[] { 85.5f, 70f, 60f }, new[] { f.m_ExeclList[0].m_fTestValueA, f.m_ExeclList[0].m_fTestValueB, f.m_ExeclList[0].m_fTestValueC });
+                Assert.Equal((byte)0x01, f.m_ExeclList[1].m_bPass);
+                Assert.Equal(1u, f.m_uSuccessTolNum);
+                Assert.Equal(2u, f.m_uFailTolNum);
+                Assert.Equal(new[] { "1", "2", "3" }, Counts(f));
+
+                DataGridView grid = Field<DataGridView>(f, "LessonGridCtrl");
+                Assert.Equal(3, grid.Rows.Count);
+                DataGridViewCellCollection pass = grid.Rows[0].Cells, fail = grid.Rows[1].Cells, none = grid.Rows[2].Cells;
+                Assert.Equal(new object[] { 0, string.Format("{0:P1}", 85.5f / 100f), string.Format("{0:P1}", 70f / 100f), string.Format("{0:P1}", 60f / 100f), "Pass", T0, "Delete" },
+                             pass.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
+                Assert.Equal(new object[] { "--", "--", "--", "NG", T2 }, new[] { none[1].Value, none[2].Value, none[3].Value, none[4].Value, none[5].Value });
+                // Only the wavelength out of limits and the verdict are red.
+                Assert.Equal(Color.Red, fail[1].Style.ForeColor);
+                Assert.NotEqual(Color.Red, fail[2].Style.ForeColor);
+                Assert.Equal(Color.Red, fail[4].Style.ForeColor);
+                Assert.NotEqual(Color.Red, pass[4].Style.ForeColor);
+            }
+        }
+
+        [Fact]
+        public void ReadIniConfig_WrittenFile_MissingKeysTakeTheDefaults()
+        {
+            TestSupport.NewDatabase();
+            Ini.IniFile ini = new Ini.IniFile(TestSupport.IniPath());
+            ini.IniWriteValue("TESTCURCONFIG", "TESTITEM550", "0");
+            ini.IniWriteValue("TESTCURCONFIG", "TESTITEM940", "0");
+            ini.IniWriteValue("TESTCURCONFIG", "TESTUP850", "80.5");
+            ini.IniWriteValue("TESTCURCONFIG", "TESTDOWN850", "20");
+            ini.IniWriteValue("TESTCURCONFIG", "TESTMODE", "2");
+            ini.IniWriteValue("TESTCURCONFIG", "TESTFAILNUM", "5");
+            ini.IniWriteValue("TESTCURCONFIG", "TESTOFFSETV", "7");
+            using (FormMain f = new FormMain())
+            {
+                SysConfig c = f.m_tCurSysConfig;
+                Assert.Equal(new uint[] { 0, 1, 0, 2, 2, 5, 100 },
+                             new[] { c.m_uTestItem550, c.m_uTestItem850, c.m_uTestItem940, c.m_uTestMode, c.m_uPassNum, c.m_uFailNum, c.m_uTotalNum });
+                Assert.Equal(new[] { 90f, 10f, 80.5f, 20f, 90f, 10f, 7f },
+                             new[] { c.m_uWaveLimitUp550, c.m_uWaveLimitDown550, c.m_uWaveLimitUp850, c.m_uWaveLimitDown850, c.m_uWaveLimitUp940, c.m_uWaveLimitDown940, c.m_uWaveOffset });
+                // ShowConfig: the enabled row shows its limits, the disabled ones nothing.
+                Assert.Equal("80.5%", Field<Label>(f, "m_850Up").Text);
+                Assert.Equal("20.0%", Field<Label>(f, "m_850Down").Text);
+                Assert.Equal("", Field<Label>(f, "m_550Up").Text);
+                Assert.Equal("", Field<Label>(f, "m_940Down").Text);
+            }
+        }
+
+        [Fact]
+        public void ReadIniConfig_NoFile_GivesRestoreDefaultSettings()
+        {
+            TestSupport.NewDatabase();
+            TestSupport.IniPath();
+            using (FormMain f = new FormMain())
+            {
+                SysConfig c = f.m_tCurSysConfig;
+                Assert.Equal(new uint[] { 1, 1, 1, 0, 2, 3, 100 },
+                             new[] { c.m_uTestItem550, c.m_uTestItem850, c.m_uTestItem940, c.m_uTestMode, c.m_uPassNum, c.m_uFailNum, c.m_uTotalNum });
+                Assert.Equal(new[] { 90f, 10f, 90f, 10f, 90f, 10f, 1f },
+                             new[] { c.m_uWaveLimitUp550, c.m_uWaveLimitDown550, c.m_uWaveLimitUp850, c.m_uWaveLimitDown850, c.m_uWaveLimitUp940, c.m_uWaveLimitDown940, c.m_uWaveOffset });
+                Assert.Equal("90.0%", Field<Label>(f, "m_850Up").Text);
+                Assert.Equal("10.0%", Field<Label>(f, "m_850Down").Text);
+                Assert.Equal(new[] { "0", "0", "0" }, Counts(f));
+            }
+        }
+
+        [Fact]
+        public void CreateExcel_TwoWavelengths_WritesLimitsTotalsAndRedNgCells()
+        {
+            TestSupport.NewDatabase();
+            TestSupport.IniPath();
+            using (FormMain f = new FormMain())
+            {
+                SysConfig c = f.m_tCurSysConfig;
+                c.m_uTestItem550 = 0;
+                c.m_uWaveLimitUp940 = 80;
+                c.m_uWaveLimitDown940 = 20;
+                List<ExcelData> list = new List<ExcelData>
+                {
+                    new ExcelData { m_uNO = 7, m_bPass = 0x10, m_fTestValueB = 85.25f, m_fTestValueC = 50f, m_cDateTm = T0 },
+                    new ExcelData { m_uNO = 8, m_bPass = 0x06, m_fTestValueA = 255, m_fTestValueB = 255, m_fTestValueC = 255, m_cDateTm = T1 },
+                    new ExcelData { m_uNO = 9, m_bPass = 0x02, m_fTestValueB = 95.5f, m_fTestValueC = 50f, m_cDateTm = T2 },
+                };
+                UserInfo user = new UserInfo { m_sUsrIDShow = "tester1" };
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+
+                List<string> shown = TestSupport.Answering(DialogResult.OK, () => f.CreateExcel(ref list, file, ref user, ref c, 1, 2));
+                Assert.Contains("Excel file exported successfully!", Assert.Single(shown));
+
+                HSSFWorkbook wb;
+                using (FileStream fs = File.OpenRead(file)) wb = new HSSFWorkbook(fs);
+                NPOI.SS.UserModel.ISheet sheet = wb.GetSheetAt(0);
+                Func<int, string[]> row = r => sheet.GetRow(r).Cells.Select(x => x.StringCellValue).ToArray();
+                Func<int, int, bool> red = (r, col) => sheet.GetRow(r).GetCell(col).CellStyle.GetFont(wb).Color == NPOI.HSSF.Util.HSSFColor.Red.Index;
+
+                Assert.Equal(new[] { "Tester", "tester1" }, row(0));
+                Assert.Equal(new[] { "Wavelength", "850nm", "940nm" }, row(1));
+                Assert.Equal(new[] { "Upper Limit", "90%", "80%" }, row(2));
+                Assert.Equal(new[] { "Lower Limit", "10%", "20%" }, row(3));
+                Assert.Equal(new[] { "1", "2", "3" }, new[] { row(4)[1], row(5)[1], row(6)[1] });
+                Assert.Equal(new[] { "NO", "Transmission(850nm)", "Transmission(940nm)", "Pass/NG", "Time" }, row(8));
+                Assert.Equal(new[] { "1", 85.25f.ToString("f2") + "%", 50f.ToString("f2") + "%", "Pass", T0 }, row(9));
+                Assert.Equal(new[] { "2", "--", "--", "NG", T1 }, row(10));
+                Assert.Equal(new[] { "3", 95.5f.ToString("f2") + "%", 50f.ToString("f2") + "%", "NG", T2 }, row(11));
+                Assert.Equal(new[] { false, false, false, false, false }, Enumerable.Range(0, 5).Select(col => red(9, col)).ToArray());
+                Assert.Equal(new[] { false, true, true, true, false }, Enumerable.Range(0, 5).Select(col => red(10, col)).ToArray());
+                Assert.Equal(new[] { false, true, false, true, false }, Enumerable.Range(0, 5).Select(col => red(11, col)).ToArray());
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void GridDelete_RemovesOneRecord_OnlyForDeleteRightOrAdmin()
+        {
+            StoreThreeResults();
+            UserInfo saved = Program.m_tUser;
+            try
+            {
+                Program.m_tUser = new UserInfo { m_sUsrIDShow = "op", m_iUsrRole = 2 };
+                using (FormMain f = new FormMain())
+                {
+                    DataGridView grid = Field<DataGridView>(f, "LessonGridCtrl");
+                    Action<int> delete = r => Call(f, "LessonGridCtrl_CellContentClick", grid, new DataGridViewCellEventArgs(6, r));
+
+                    // Without bit 0x01 the click is refused with a message and nothing changes.
+                    Assert.Single(TestSupport.Answering(DialogResult.OK, () => delete(1)));
+                    Assert.Equal(3, f.m_ExeclList.Count);
+
+                    // A click on another column deletes nothing.
+                    Program.m_tUser.m_iUsrRole = 1;
+                    Call(f, "LessonGridCtrl_CellContentClick", grid, new DataGridViewCellEventArgs(5, 1));
+                    Assert.Equal(3, grid.Rows.Count);
+
+                    delete(1);
+                    Assert.Equal(new[] { T0, T2 }, Times(f));
+                    Assert.Equal(new[] { T0, T2 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[5].Value).ToArray());
+                    Assert.Equal(1u, f.m_uSuccessTolNum);
+                    Assert.Equal(1u, f.m_uFailTolNum);
+                    Assert.Equal(new[] { "1", "1", "2" }, Counts(f));
+                }
+                // The database lost the same record: a restart shows the two others.
+                Program.m_tUser = new UserInfo { m_sUsrIDShow = "888888", m_iUsrRole = 0 };
+                using (FormMain f = new FormMain())
+                {
+                    Assert.Equal(new[] { T0, T2 }, Times(f));
+                    // The admin ID may delete without the role bit; deleting the pass record lowers PASS.
+                    Call(f, "LessonGridCtrl_CellContentClick", Field<DataGridView>(f, "LessonGridCtrl"), new DataGridViewCellEventArgs(6, 0));
+                    Assert.Equal(new[] { "0", "1", "1" }, Counts(f));
+                }
+                System.Data.DataTable rows = new HCOperaDB().GetAllDataItem().Tables[0];
+                Assert.Equal(new[] { T2 }, rows.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["TestTime"]).ToArray());
+            }
+            finally
+            {
+                Program.m_tUser = saved;
+            }
+        }
+
+        [Fact]
+        public void SaveConfig_UpperLimitBelowLower_IsRefusedAndNothingWritten()
+        {
+            TestSupport.NewDatabase();
+            string ini = TestSupport.IniPath();
+            using (FormMain f = new FormMain())
+            using (SysMeterConfig dlg = new SysMeterConfig(ref f.m_tCurSysConfig, f))
+            {
+                dlg.InitDlgConfig(ref f.m_tCurSysConfig);
+                Field<TextBox>(dlg, "m_850Up").Text = "20";
+                Field<TextBox>(dlg, "m_850Down").Text = "30";
+
+                List<string> shown = TestSupport.Answering(DialogResult.OK, () => Call(dlg, "SaveConfig_Click", dlg, EventArgs.Empty));
+
+                Assert.Contains("Upper limit mustn't be less than the lower limit!", Assert.Single(shown));
+                Assert.False(File.Exists(ini));
+                Assert.False(dlg.m_bSaveConfig);
+                Assert.Equal("0", Field<TextBox>(dlg, "m_850Up").Text);
+                Assert.Equal("0", Field<TextBox>(dlg, "m_850Down").Text);
+                // The main window still shows the limits it had.
+                Assert.Equal("90.0%", Field<Label>(f, "m_850Up").Text);
+            }
+        }
+    }
+}
