@@ -753,8 +753,8 @@ namespace GALROLOR
 
         //设置通讯状态指示
         /// <summary>
-        /// Shows the link state on the bottom bar's "lStatus" label (the Success image while the
-        /// link is up, Fail while it is down), enables "Disconnect" only while it is up, and shows
+        /// Shows the link state on the bottom bar's "lStatus" label (the Success image and the port
+        /// while the link is up, Fail while it is down), enables "Disconnect" only while it is up, and shows
         /// m_sComPortTip in the "Serial port:" item. Before CreateToolbar has run there are no
         /// bars, and nothing is shown.
         /// </summary>
@@ -767,7 +767,7 @@ namespace GALROLOR
             BaseItem mSystemSetItem = dotNetBarManager1.Bars[0].Items["mSystemSet"];
             if (m_bEnable)      //通讯正常
             {
-                statusLabel.Text = "Device connected";
+                statusLabel.Text = "Device connected: " + m_sComPortTip;
                 statusLabel.Image = GALROLOR.Properties.Resources.Success;
             }
             else        //通讯中断

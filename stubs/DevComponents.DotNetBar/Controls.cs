@@ -8,7 +8,17 @@ using System.Windows.Forms;
 namespace DevComponents.DotNetBar
 {
     // A plain Form; the Office 2007 chrome is left to the window manager.
-    public class Office2007Form : Form { }
+    public class Office2007Form : Form
+    {
+        // Hiding a modal form ends its ShowDialog. Under Mono that leaves the owner disabled;
+        // ending it through DialogResult instead re-enables the owner, as Windows does.
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible && Modal && DialogResult == DialogResult.None)
+                DialogResult = DialogResult.Cancel;
+        }
+    }
 
     // Dock area of the original library; bars here dock straight onto the form, so this is a plain control.
     public class DockSite : Control { }
