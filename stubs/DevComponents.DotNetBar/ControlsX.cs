@@ -97,6 +97,12 @@ namespace DevComponents.DotNetBar.Controls
         bool highlight = true, sign = true;
         public bool HighlightSelectedColumnHeaders { get => highlight; set { highlight = value; Invalidate(); } }
         public bool SelectAllSignVisible { get => sign; set { sign = value; Invalidate(); } }
+        // As on Windows, a read-only grid shows no row for a new record; Mono shows one.
+        protected override void OnReadOnlyChanged(EventArgs e)
+        {
+            base.OnReadOnlyChanged(e);
+            if (ReadOnly) AllowUserToAddRows = false;
+        }
 
         protected override void OnSelectionChanged(EventArgs e)
         {
