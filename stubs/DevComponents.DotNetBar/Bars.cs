@@ -123,8 +123,7 @@ namespace DevComponents.DotNetBar
         internal void Hide()
         {
             if (strip == null) return;
-            var form = strip.FindForm();
-            if (form != null && form.MainMenuStrip == strip) form.MainMenuStrip = null;
+            // Form.MainMenuStrip is left as it is: Mono's setter cannot take null.
             strip.Parent?.Controls.Remove(strip);
             foreach (var item in Items) item.Detach();
             strip.Dispose();

@@ -233,5 +233,53 @@ namespace GALROLOR.Tests
                 Assert.Equal("90.0%", Field<Label>(f, "m_850Up").Text);
             }
         }
+
+        [Fact]
+        public void ParameterSetupSave_UpdatesWindowAndIni_ThenClearsTheRecords()
+        {
+            StoreThreeResults();
+            string ini = TestSupport.IniPath();
+            using (FormMain f = new FormMain())
+            {
+                f.Show();
+                // Drives the dialogs that ShowConfigDlg opens: Parameter setup (940 nm off, mode 1,
+                // Save), its confirmation (OK) and the export's file dialog (Cancel).
+                bool saved = false;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += delegate
+                {
+                    foreach (Form d in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!d.Modal || !d.Visible) continue;
+                        SysMeterConfig cfg = d as SysMeterConfig;
+                        if (cfg == null)
+                            d.DialogResult = d.GetType().Name == "MessageBoxExForm" ? DialogResult.OK : DialogResult.Cancel;
+                        else if (!saved)
+                        {
+                            saved = true;
+                            Field<CheckBox>(cfg, "m_940Check").Checked = false;
+                            Field<RadioButton>(cfg, "m_MouseTriger").Checked = true;
+                            cfg.BeginInvoke(new MethodInvoker(() => Call(cfg, "SaveConfig_Click", cfg, EventArgs.Empty)));
+                        }
+                    }
+                };
+                timer.Start();
+                f.ShowConfigDlg(ref f.m_tCurSysConfig);
+                timer.Dispose();
+
+                Assert.Equal(0u, f.m_tCurSysConfig.m_uTestItem940);
+                Assert.Equal("", Field<Label>(f, "m_940Up").Text);
+                Assert.False(Field<DataGridView>(f, "LessonGridCtrl").Columns[3].Visible);
+                Assert.True(Field<Button>(f, "Counter").Enabled);
+                Assert.True(f.Enabled);
+                string[] lines = File.ReadAllLines(ini);
+                Assert.Contains("TESTITEM940=0", lines);
+                Assert.Contains("TESTMODE=1", lines);
+                Assert.Empty(f.m_ExeclList);
+                Assert.Equal(0, Field<DataGridView>(f, "LessonGridCtrl").Rows.Count);
+                Assert.Equal(new[] { "0", "0", "0" }, Counts(f));
+                Assert.Equal(0, new HCOperaDB().GetAllDataItem().Tables[0].Rows.Count);
+            }
+        }
     }
 }
