@@ -29,19 +29,6 @@ namespace SqlLiteHelper
         }
 
         /// <summary>
-        /// Runs a query and returns the first column of the first row (null when there is none).
-        /// </summary>
-        public static object ExecuteScalar(string sql, params SqliteParameter[] parameters)
-        {
-            using (SqliteConnection conn = new SqliteConnection(SQLiteConnectionString))
-            using (SqliteCommand cmd = CreateCommand(conn, sql, parameters))
-            {
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        /// <summary>
         /// Runs a query and returns its rows as the first table of a DataSet.
         /// </summary>
         public static DataSet ExecuteDataSet(string sql, params SqliteParameter[] parameters)
