@@ -219,32 +219,24 @@ namespace GALROLOR
         public void ReadIniConfig()
         {
             Ini.IniFile IniFile = new Ini.IniFile(AppDomain.CurrentDomain.BaseDirectory + "SystemConfig.ini");
-            // Like SaveIniConfig, the floats are in the current culture.
-            uint ReadUInt(string m_sKey, uint m_uDefault)
-            {
-                uint m_uValue;
-                return uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", m_sKey), out m_uValue) ? m_uValue : m_uDefault;
-            }
-            float ReadFloat(string m_sKey, float m_fDefault)
-            {
-                float m_fValue;
-                return float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", m_sKey), out m_fValue) ? m_fValue : m_fDefault;
-            }
-
-            m_tCurSysConfig.m_uTestItem550 = ReadUInt("TESTITEM550", 1);
-            m_tCurSysConfig.m_uTestItem850 = ReadUInt("TESTITEM850", 1);
-            m_tCurSysConfig.m_uTestItem940 = ReadUInt("TESTITEM940", 1);
-            m_tCurSysConfig.m_uWaveLimitUp550 = ReadFloat("TESTUP550", 90);
-            m_tCurSysConfig.m_uWaveLimitDown550 = ReadFloat("TESTDOWN550", 10);
-            m_tCurSysConfig.m_uWaveLimitUp850 = ReadFloat("TESTUP850", 90);
-            m_tCurSysConfig.m_uWaveLimitDown850 = ReadFloat("TESTDOWN850", 10);
-            m_tCurSysConfig.m_uWaveLimitUp940 = ReadFloat("TESTUP940", 90);
-            m_tCurSysConfig.m_uWaveLimitDown940 = ReadFloat("TESTDOWN940", 10);
-            m_tCurSysConfig.m_uTestMode = ReadUInt("TESTMODE", 0);
-            m_tCurSysConfig.m_uPassNum = ReadUInt("TESTPASSNUM", 2);
-            m_tCurSysConfig.m_uFailNum = ReadUInt("TESTFAILNUM", 3);
-            m_tCurSysConfig.m_uWaveOffset = ReadFloat("TESTOFFSETV", 1);
-            m_tCurSysConfig.m_uTotalNum = ReadUInt("TESTTOTALNUM", 100);
+            uint m_uValue;
+            float m_fValue;
+            // A key that is missing or does not parse keeps its default. Like SaveIniConfig, the
+            // floats are in the current culture.
+            m_tCurSysConfig.m_uTestItem550 = uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTITEM550"), out m_uValue) ? m_uValue : 1;
+            m_tCurSysConfig.m_uTestItem850 = uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTITEM850"), out m_uValue) ? m_uValue : 1;
+            m_tCurSysConfig.m_uTestItem940 = uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTITEM940"), out m_uValue) ? m_uValue : 1;
+            m_tCurSysConfig.m_uWaveLimitUp550 = float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTUP550"), out m_fValue) ? m_fValue : 90;
+            m_tCurSysConfig.m_uWaveLimitDown550 = float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTDOWN550"), out m_fValue) ? m_fValue : 10;
+            m_tCurSysConfig.m_uWaveLimitUp850 = float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTUP850"), out m_fValue) ? m_fValue : 90;
+            m_tCurSysConfig.m_uWaveLimitDown850 = float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTDOWN850"), out m_fValue) ? m_fValue : 10;
+            m_tCurSysConfig.m_uWaveLimitUp940 = float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTUP940"), out m_fValue) ? m_fValue : 90;
+            m_tCurSysConfig.m_uWaveLimitDown940 = float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTDOWN940"), out m_fValue) ? m_fValue : 10;
+            m_tCurSysConfig.m_uTestMode = uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTMODE"), out m_uValue) ? m_uValue : 0;
+            m_tCurSysConfig.m_uPassNum = uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTPASSNUM"), out m_uValue) ? m_uValue : 2;
+            m_tCurSysConfig.m_uFailNum = uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTFAILNUM"), out m_uValue) ? m_uValue : 3;
+            m_tCurSysConfig.m_uWaveOffset = float.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTOFFSETV"), out m_fValue) ? m_fValue : 1;
+            m_tCurSysConfig.m_uTotalNum = uint.TryParse(IniFile.IniReadValue("TESTCURCONFIG", "TESTTOTALNUM"), out m_uValue) ? m_uValue : 100;
         }
 
         /// <summary>
