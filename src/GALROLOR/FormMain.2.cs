@@ -555,8 +555,8 @@ namespace GALROLOR
             // the progress dialog and later UI updates do not throw; this setting is process-wide.
             Control.CheckForIllegalCrossThreadCalls = false;
             AutoCheck m_tProgBarDlg = new AutoCheck(this);
-            // ShowDialog blocks this timer thread until the connection attempt finishes. The
-            // result is read before Dispose.
+            // ShowDialog blocks this timer thread until the user closes the scan dialog;
+            // m_bIsFinishFlag then says whether a port answered. It is read before Dispose.
             m_tProgBarDlg.ShowDialog();
             m_bConnectFlag = m_tProgBarDlg.m_bIsFinishFlag;
             m_bTimeOutStartFlag = false;
