@@ -13,8 +13,7 @@ namespace DevComponents.DotNetBar
     public class DotNetBarManager : Component
     {
         Form form, suspended;
-        public DotNetBarManager() { Bars = new BarCollection(this); }
-        public DotNetBarManager(IContainer container) : this() { container?.Add(this); }
+        public DotNetBarManager(IContainer container) { Bars = new BarCollection(this); container?.Add(this); }
 
         // Form the docked bars are shown on; bars appear only once this is set.
         public Form ParentForm
@@ -58,7 +57,7 @@ namespace DevComponents.DotNetBar
         protected abstract string NameOf(T x);
         public T this[int index] => list[index];
         public T this[string name] => list.Find(x => NameOf(x) == name);
-        public int Count => list.Count;
+        internal int Count => list.Count;
         public IEnumerator<T> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
     }
@@ -76,32 +75,30 @@ namespace DevComponents.DotNetBar
     {
         internal DotNetBarManager manager;
         internal ToolStrip strip;
-        string name = "", text;
+        readonly string text;
+        string name = "";
         eDockSide dock;
         int width = 100;
-        bool menuBar, more = true;
-        Image image;
-        ColorScheme scheme = new ColorScheme();
 
-        public Bar() : this("") { }
         public Bar(string text) { this.text = text ?? ""; Items = new ItemCollection(this); }
 
         public string Name { get => name; set { name = value ?? ""; if (strip != null) strip.Name = name; } }
-        public string Text { get => text; set { text = value ?? ""; if (strip != null) strip.Text = text; } }
         public ItemCollection Items { get; }
-        // A menu bar is a MenuStrip (the form's MainMenuStrip when docked at the top).
-        public bool MenuBar { get => menuBar; set { if (menuBar == value) return; menuBar = value; if (strip != null) { Hide(); UpdateDock(); } } }
+        // A menu bar is a MenuStrip (the form's MainMenuStrip when docked at the top); set before docking.
+        public bool MenuBar { get; set; }
         // Docked strips always span the form's width.
         public bool Stretch { get; set; }
         public eDotNetBarStyle Style { get; set; } = eDotNetBarStyle.Office2007;
         public bool EqualButtonSize { get; set; }
         // Colours of the bar and its menus, read each time the bar paints.
-        public ColorScheme ColorScheme { get => scheme; set { scheme = value ?? new ColorScheme(); strip?.Invalidate(); } }
+        public ColorScheme ColorScheme { get; } = new ColorScheme();
         public eDockSide DockSide { get => dock; set { dock = value; UpdateDock(); } }
         // Width of the shown strip, or the last width set while not shown.
         public int Width { get => strip?.Width ?? width; set { width = value; if (strip != null) strip.Width = value; } }
-        public bool DisplayMoreItemsOnMenu { get => more; set { more = value; if (strip != null) strip.CanOverflow = value; } }
-        public Image BackgroundImage { get => image; set { image = value; strip?.Invalidate(); } }
+        // Set before docking, as the background image.
+        public bool DisplayMoreItemsOnMenu { get; set; } = true;
+        // Tiled behind the bar's items.
+        public Image BackgroundImage { get; set; }
         public eBackgroundImagePosition BackgroundImagePosition { get; set; }
 
         internal void UpdateDock()
@@ -110,12 +107,12 @@ namespace DevComponents.DotNetBar
             if (form == null || dock == eDockSide.None) { Hide(); return; }
             if (strip == null)
             {
-                strip = menuBar ? new MenuStrip() : new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, CanOverflow = more };
+                strip = MenuBar ? new MenuStrip() : new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, CanOverflow = DisplayMoreItemsOnMenu };
                 strip.Name = name; strip.Text = text;
                 strip.Renderer = new BarRenderer(this);
-                foreach (var item in Items) item.Attach(strip.Items, menuBar);
+                foreach (var item in Items) item.Attach(strip.Items, MenuBar);
             }
-            strip.Dock = dock == eDockSide.Top ? DockStyle.Top : dock == eDockSide.Bottom ? DockStyle.Bottom : dock == eDockSide.Left ? DockStyle.Left : DockStyle.Right;
+            strip.Dock = dock == eDockSide.Top ? DockStyle.Top : DockStyle.Bottom;
             if (strip.Parent != form) form.Controls.Add(strip);
             if (strip is MenuStrip ms && dock == eDockSide.Top) form.MainMenuStrip = ms;
         }
@@ -153,18 +150,18 @@ namespace DevComponents.DotNetBar
         internal object owner;
         internal ToolStripItem tsi;
         ToolStripSeparator sep;
-        string name, text;
-        bool enabled = true, visible = true, group;
+        readonly string name;
+        string text;
+        bool enabled = true, group;
         Image image;
         int width;
         Cursor cursor;
 
         protected BaseItem(string name, string text) { this.name = name ?? ""; this.text = text ?? ""; SubItems = new ItemCollection(this); }
 
-        public string Name { get => name; set { name = value ?? ""; Sync(); } }
+        public string Name => name;
         public string Text { get => text; set { text = value ?? ""; Sync(); } }
         public bool Enabled { get => enabled; set { enabled = value; Sync(); } }
-        public bool Visible { get => visible; set { visible = value; Sync(); } }
         // True only for items the library adds itself; this stand-in adds none.
         public bool SystemItem => false;
         public ItemCollection SubItems { get; }
@@ -173,7 +170,6 @@ namespace DevComponents.DotNetBar
         public int Width { get => width; set { width = value; Sync(); } }
         public bool BeginGroup { get => group; set { group = value; Sync(); } }
         public Cursor Cursor { get => cursor; set { cursor = value; Sync(); } }
-        public object Tag { get; set; }
 
         Bar ContainerBar => owner as Bar ?? (owner as BaseItem)?.ContainerBar;
         protected abstract ToolStripItem CreateToolStripItem(bool inMenu);
@@ -209,9 +205,9 @@ namespace DevComponents.DotNetBar
         {
             var t = tsi;
             if (t == null) return;
-            t.Name = name; t.Text = text; t.Enabled = enabled; t.Available = visible; t.Image = image;
+            t.Name = name; t.Text = text; t.Enabled = enabled; t.Image = image;
             t.ImageScaling = ToolStripItemImageScaling.None;
-            if (sep != null) sep.Available = group && visible;
+            if (sep != null) sep.Available = group;
             if (width <= 0) { t.AutoSize = true; return; }
             // Measured by hand: Mono's GetPreferredSize gives 0 once AutoSize is off.
             int h = Math.Max(image?.Height ?? 0, TextRenderer.MeasureText(text.Length > 0 ? text : " ", t.Font).Height);
@@ -223,8 +219,6 @@ namespace DevComponents.DotNetBar
     // A clickable item: a menu entry (with a drop-down for its SubItems) or a toolbar button.
     public class ButtonItem : BaseItem
     {
-        public ButtonItem() : base("", "") { }
-        public ButtonItem(string name) : base(name, "") { }
         public ButtonItem(string name, string text) : base(name, text) { }
         protected override ToolStripItem CreateToolStripItem(bool inMenu) =>
             inMenu ? new ToolStripMenuItem() : new ToolStripDropDownButton { ShowDropDownArrow = SubItems.Count > 0 };
@@ -236,10 +230,8 @@ namespace DevComponents.DotNetBar
         Color fore;
         Font font;
         StringAlignment align;
-        int pl, pt, pr, pb;
-        public LabelItem() : base("", "") { }
+        int pl, pt, pr;
         public LabelItem(string name) : base(name, "") { }
-        public LabelItem(string name, string text) : base(name, text) { }
 
         public Color ForeColor { get => fore; set { fore = value; Sync(); } }
         public Font Font { get => font; set { font = value; Sync(); } }
@@ -247,7 +239,6 @@ namespace DevComponents.DotNetBar
         public int PaddingLeft { get => pl; set { pl = value; Sync(); } }
         public int PaddingTop { get => pt; set { pt = value; Sync(); } }
         public int PaddingRight { get => pr; set { pr = value; Sync(); } }
-        public int PaddingBottom { get => pb; set { pb = value; Sync(); } }
 
         protected override ToolStripItem CreateToolStripItem(bool inMenu) => new ToolStripLabel();
         protected override void Sync()
@@ -256,7 +247,7 @@ namespace DevComponents.DotNetBar
             if (t == null) return;
             t.ForeColor = fore;
             if (font != null) t.Font = font;
-            t.Padding = new Padding(pl, pt, pr, pb);
+            t.Padding = new Padding(pl, pt, pr, 0);
             t.TextAlign = t.ImageAlign = align == StringAlignment.Center ? ContentAlignment.MiddleCenter
                 : align == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
             base.Sync();
@@ -279,14 +270,7 @@ namespace DevComponents.DotNetBar
             else StylePainter.Fill(e.Graphics, r, c, menu ? S.MenuBackground2 : mb ? S.MenuBarBackground2 : S.BarBackground2);
             var img = bar.BackgroundImage;
             if (menu || img == null) return;
-            var p = bar.BackgroundImagePosition;
-            if (p == eBackgroundImagePosition.Tile) using (var b = new TextureBrush(img)) e.Graphics.FillRectangle(b, r);
-            else if (p == eBackgroundImagePosition.Stretch) e.Graphics.DrawImage(img, r);
-            else
-            {
-                bool mid = p == eBackgroundImagePosition.Center;
-                e.Graphics.DrawImage(img, mid ? (r.Width - img.Width) / 2 : 0, mid ? (r.Height - img.Height) / 2 : 0, img.Width, img.Height);
-            }
+            using (var b = new TextureBrush(img)) e.Graphics.FillRectangle(b, r);
         }
         protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e)
         {
@@ -319,8 +303,7 @@ namespace DevComponents.DotNetBar
             if (e.Item is ToolStripMenuItem it)
             {
                 Color back = S.MenuBackground.IsEmpty ? S.BarBackground : S.MenuBackground, c = S.ItemText;
-                if (!it.Enabled) c = !S.ItemDisabledText.IsEmpty || c.IsEmpty || back.IsEmpty ? S.ItemDisabledText
-                    : Color.FromArgb((c.R + back.R) / 2, (c.G + back.G) / 2, (c.B + back.B) / 2);
+                if (!it.Enabled) c = c.IsEmpty || back.IsEmpty ? c : Color.FromArgb((c.R + back.R) / 2, (c.G + back.G) / 2, (c.B + back.B) / 2);
                 else if (it.Pressed) c = it.HasDropDownItems ? S.ItemExpandedText : S.ItemPressedText;
                 else if (it.Selected) c = S.ItemHotText;
                 if (!c.IsEmpty) e.TextColor = c;

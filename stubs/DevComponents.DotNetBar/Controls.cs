@@ -34,15 +34,8 @@ namespace DevComponents.DotNetBar
             set
             {
                 table = value;
-                Color c = value switch
-                {
-                    eButtonColor.OrangeWithBackground => Color.FromArgb(255, 215, 150),
-                    eButtonColor.Office2007WithBackground => Color.FromArgb(214, 230, 252),
-                    eButtonColor.BlueWithBackground => Color.FromArgb(190, 215, 250),
-                    eButtonColor.MagentaWithBackground => Color.FromArgb(240, 205, 240),
-                    _ => Color.Empty,
-                };
-                if (c.IsEmpty) ResetBackColor(); else { BackColor = c; UseVisualStyleBackColor = false; }
+                BackColor = value == eButtonColor.OrangeWithBackground ? Color.FromArgb(255, 215, 150) : Color.FromArgb(214, 230, 252);
+                UseVisualStyleBackColor = false;
             }
         }
         public eDotNetBarStyle Style { get; set; } = eDotNetBarStyle.StyleManagerControlled;
@@ -76,19 +69,17 @@ namespace DevComponents.DotNetBar
     // A panel painted with an ElementStyle that shows its Text.
     public class PanelEx : Panel
     {
-        bool over, down;
         public PanelEx()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint
                 | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
-            foreach (var s in new[] { Style, StyleMouseOver, StyleMouseDown }) s.StyleChanged += (o, e) => Invalidate();
+            Style.StyleChanged += (o, e) => Invalidate();
         }
         public Color CanvasColor { get; set; } = SystemColors.Control;
         public eDotNetBarStyle ColorSchemeStyle { get; set; } = eDotNetBarStyle.Office2007;
         public ElementStyle Style { get; } = new ElementStyle();
-        // Used instead of Style while the mouse is over the panel, if it has a back colour.
+        // Styles for the mouse over and down on the panel; the panel is always painted with Style.
         public ElementStyle StyleMouseOver { get; } = new ElementStyle();
-        // Used instead of Style while a mouse button is down on the panel, if it has a back colour.
         public ElementStyle StyleMouseDown { get; } = new ElementStyle();
         [Browsable(true), EditorBrowsable(EditorBrowsableState.Always)]
         public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
@@ -97,16 +88,10 @@ namespace DevComponents.DotNetBar
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
-            var s = down && !StyleMouseDown.Back.IsEmpty ? StyleMouseDown : over && !StyleMouseOver.Back.IsEmpty ? StyleMouseOver : Style;
-            StylePainter.Paint(e.Graphics, ClientRectangle, s, CanvasColor, Color.Empty);
+            StylePainter.Paint(e.Graphics, ClientRectangle, Style, CanvasColor, Color.Empty);
             PaintText(e.Graphics);
         }
         protected virtual void PaintText(Graphics g) =>
-            TextRenderer.DrawText(g, Text, Font, ClientRectangle, TextColor, StylePainter.Flags(Style.TextAlignment, Style.TextLineAlignment));
-        internal void Hover(bool o, bool d) { if (o != over || d != down) { over = o; down = d; Invalidate(); } }
-        protected override void OnMouseEnter(EventArgs e) { Hover(true, down); base.OnMouseEnter(e); }
-        protected override void OnMouseLeave(EventArgs e) { Hover(false, false); base.OnMouseLeave(e); }
-        protected override void OnMouseDown(MouseEventArgs e) { Hover(true, true); base.OnMouseDown(e); }
-        protected override void OnMouseUp(MouseEventArgs e) { Hover(over, false); base.OnMouseUp(e); }
+            TextRenderer.DrawText(g, Text, Font, ClientRectangle, TextColor, StylePainter.Flags(Style.TextLineAlignment));
     }
 }

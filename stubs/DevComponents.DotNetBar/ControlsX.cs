@@ -8,12 +8,8 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class TextBoxX : TextBox
     {
-        public TextBoxX()
-        {
-            BorderStyle = BorderStyle.FixedSingle;
-            Border.StyleChanged += (s, e) => { if (!Border.BackColor.IsEmpty) BackColor = Border.BackColor; };
-        }
-        // Border style; its BackColor, when set, becomes the box's background.
+        public TextBoxX() { BorderStyle = BorderStyle.FixedSingle; }
+        // Border style of the original library; the box keeps a plain single border.
         public ElementStyle Border { get; } = new ElementStyle();
     }
 
@@ -43,7 +39,6 @@ namespace DevComponents.DotNetBar.Controls
     public class GroupPanel : PanelEx
     {
         readonly Panel content = new Inner();
-        bool titleBox = true;
         class Inner : Panel
         {
             public Inner()
@@ -68,11 +63,10 @@ namespace DevComponents.DotNetBar.Controls
             Controls.Add(content);
             content.Enter += (s, e) => Invalidate();
             content.Leave += (s, e) => Invalidate();
-            content.MouseEnter += (s, e) => Hover(true, false);
-            content.MouseLeave += (s, e) => Hover(false, false);
             Pad();
         }
-        public bool DrawTitleBox { get => titleBox; set { titleBox = value; Invalidate(); } }
+        // The title is always drawn as plain text, as with DrawTitleBox false.
+        public bool DrawTitleBox { get; set; }
         // Draws a focus rectangle round the title while a child has the focus.
         public bool ShowFocusRectangle { get; set; }
         int TitleHeight => Text.Length == 0 ? 0 : Font.Height + 6;
@@ -84,57 +78,22 @@ namespace DevComponents.DotNetBar.Controls
         {
             if (Text.Length == 0) return;
             var r = new Rectangle(6, 3, Math.Min(TextRenderer.MeasureText(Text, Font).Width + 6, Width - 12), TitleHeight - 4);
-            if (titleBox) StylePainter.Fill(g, r, Style.BorderOr(ColorScheme.Part(eColorSchemePart.PanelBorder)), Color.Empty);
-            TextRenderer.DrawText(g, Text, Font, r, titleBox ? Color.White : TextColor,
+            TextRenderer.DrawText(g, Text, Font, r, TextColor,
                 TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter | TextFormatFlags.EndEllipsis);
             if (ShowFocusRectangle && ContainsFocus) ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(r, 1, 1));
         }
     }
 
-    // DataGridView that highlights the headers of selected columns and can hide the select-all sign.
+    // DataGridView; the column-header highlight and the select-all sign are not drawn.
     public class DataGridViewX : DataGridView
     {
-        bool highlight = true, sign = true;
-        public bool HighlightSelectedColumnHeaders { get => highlight; set { highlight = value; Invalidate(); } }
-        public bool SelectAllSignVisible { get => sign; set { sign = value; Invalidate(); } }
+        public bool HighlightSelectedColumnHeaders { get; set; }
+        public bool SelectAllSignVisible { get; set; }
         // As on Windows, a read-only grid shows no row for a new record; Mono shows one.
         protected override void OnReadOnlyChanged(EventArgs e)
         {
             base.OnReadOnlyChanged(e);
             if (ReadOnly) AllowUserToAddRows = false;
-        }
-
-        protected override void OnSelectionChanged(EventArgs e)
-        {
-            base.OnSelectionChanged(e);
-            if (highlight && ColumnHeadersVisible) Invalidate(new Rectangle(0, 0, Width, ColumnHeadersHeight));
-        }
-        bool ColumnSelected(int col)
-        {
-            if (SelectionMode == DataGridViewSelectionMode.FullRowSelect) return SelectedRows.Count > 0;
-            foreach (DataGridViewCell c in SelectedCells) if (c.ColumnIndex == col) return true;
-            return false;
-        }
-        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
-        {
-            base.OnCellPainting(e);
-            if (e.Handled || e.RowIndex != -1) return;
-            var r = e.CellBounds;
-            if (e.ColumnIndex == -1)
-            {
-                e.PaintBackground(e.ClipBounds, false);
-                if (sign)
-                    using (var b = new SolidBrush(SystemColors.ControlDark))
-                        e.Graphics.FillPolygon(b, new[] { new Point(r.Right - 4, r.Bottom - 12), new Point(r.Right - 4, r.Bottom - 4), new Point(r.Right - 12, r.Bottom - 4) });
-                e.Handled = true;
-            }
-            else if (highlight && ColumnSelected(e.ColumnIndex))
-            {
-                e.PaintBackground(e.ClipBounds, false);
-                using (var b = new SolidBrush(Color.FromArgb(120, 255, 200, 90))) e.Graphics.FillRectangle(b, r);
-                e.PaintContent(e.ClipBounds);
-                e.Handled = true;
-            }
         }
     }
 

@@ -11,10 +11,6 @@ namespace DevComponents.DotNetBar
         // Kept for compatibility; the button captions are always the English ones.
         public static bool UseSystemLocalizedString { get; set; } = true;
 
-        public static DialogResult Show(string text) => Show(text, "", MessageBoxButtons.OK, MessageBoxIcon.None);
-        public static DialogResult Show(string text, string caption) => Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.None);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => Show(text, caption, buttons, MessageBoxIcon.None);
-
         // Shows the box modally (ShowDialog, no owner) and returns the result of the button pressed.
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
@@ -51,15 +47,8 @@ namespace DevComponents.DotNetBar
             };
             Controls.Add(label);
 
-            var choices = Results = buttons switch
-            {
-                MessageBoxButtons.OKCancel => new[] { DialogResult.OK, DialogResult.Cancel },
-                MessageBoxButtons.YesNo => new[] { DialogResult.Yes, DialogResult.No },
-                MessageBoxButtons.YesNoCancel => new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel },
-                MessageBoxButtons.RetryCancel => new[] { DialogResult.Retry, DialogResult.Cancel },
-                MessageBoxButtons.AbortRetryIgnore => new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore },
-                _ => new[] { DialogResult.OK },
-            };
+            // OK, or OK and Cancel.
+            var choices = Results = buttons == MessageBoxButtons.OKCancel ? new[] { DialogResult.OK, DialogResult.Cancel } : new[] { DialogResult.OK };
             const int bw = 88, bh = 28, gap = 8;
             int width = Math.Max(label.Right + 16, choices.Length * (bw + gap) + 24);
             width = Math.Max(width, TextRenderer.MeasureText(Text, SystemFonts.CaptionFont).Width + 80);
@@ -70,9 +59,8 @@ namespace DevComponents.DotNetBar
                 Controls.Add(b);
                 x += bw + gap;
                 if (AcceptButton == null) AcceptButton = b;
-                if (r == DialogResult.Cancel || (r == DialogResult.No && Array.IndexOf(choices, DialogResult.Cancel) < 0)) CancelButton = b;
+                CancelButton = b;
             }
-            if (CancelButton == null) CancelButton = (Button)Controls[Controls.Count - 1];
             ClientSize = new Size(width, top + bh + 14);
         }
 
