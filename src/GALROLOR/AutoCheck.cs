@@ -136,9 +136,9 @@ namespace GALROLOR
             if (sRbSerailPort.IsOpen == false) return false;
             sRbSerailPort.Write(m_cSearchCommand, 0, 11);
             // Discarding right after the write clears only input that was already buffered, so a
-            // stale reply is not mistaken for this device's answer.
+            // stale reply is not mistaken for this device's answer. The output is not discarded:
+            // where Write returns before the bytes are sent (Mono on Linux), that dropped the probe.
             sRbSerailPort.DiscardInBuffer();
-            sRbSerailPort.DiscardOutBuffer();
             DateTime StartTime = DateTime.Now;
             bool blWaitStatus = true;
             while (blWaitStatus)
