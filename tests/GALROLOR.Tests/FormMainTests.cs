@@ -3,27 +3,18 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using NPOI.HSSF.UserModel;
 using SqlLiteHelper;
 using Xunit;
+using static GALROLOR.Tests.TestSupport;
 
 namespace GALROLOR.Tests
 {
     public class FormMainTests
     {
         const string T0 = "2024-01-01 10:00:00", T1 = "2024-01-01 10:00:05", T2 = "2024-01-01 10:00:09";
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
 
         /// <summary>A new database holding a pass, a fail (550 nm out) and a "--" record, in that order.</summary>
         static void StoreThreeResults()
@@ -239,9 +230,8 @@ namespace GALROLOR.Tests
         {
             StoreThreeResults();
             string ini = TestSupport.IniPath();
-            using (FormMain f = new FormMain())
+            using (FormMain f = TestSupport.ShownMain())
             {
-                f.Show();
                 // Drives the dialogs that ShowConfigDlg opens: Parameter setup (940 nm off, mode 1,
                 // Save), its confirmation (OK) and the export's file dialog (Cancel).
                 bool saved = false;
@@ -279,6 +269,139 @@ namespace GALROLOR.Tests
                 Assert.Equal(0, Field<DataGridView>(f, "LessonGridCtrl").Rows.Count);
                 Assert.Equal(new[] { "0", "0", "0" }, Counts(f));
                 Assert.Equal(0, new HCOperaDB().GetAllDataItem().Tables[0].Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void RestoreDefaultSettings_AfterItsConfirmation_GivesTheDefaultsBack()
+        {
+            TestSupport.NewDatabase();
+            string ini = TestSupport.IniPath();
+            using (FormMain f = new FormMain())
+            using (SysMeterConfig dlg = new SysMeterConfig(ref f.m_tCurSysConfig, f))
+            {
+                SysConfig c = f.m_tCurSysConfig;
+                c.m_uTestItem550 = c.m_uTestItem940 = 0;
+                c.m_uWaveLimitUp850 = 60;
+                c.m_uWaveLimitDown850 = 40;
+                c.m_uTestMode = 2;
+                c.m_uPassNum = 5;
+                c.m_uFailNum = 6;
+                c.m_uTotalNum = 20;
+                c.m_uWaveOffset = 3;
+                Action restore = () => Call(dlg, "buttonX1_Click", dlg, EventArgs.Empty);
+
+                // Cancel on the confirmation changes nothing.
+                Assert.Contains("Historical data will be cleared", Assert.Single(TestSupport.Answering(DialogResult.Cancel, restore)));
+                Assert.Equal(2u, c.m_uTestMode);
+                Assert.False(File.Exists(ini));
+
+                TestSupport.Answering(DialogResult.OK, restore);
+                Assert.Equal(new uint[] { 1, 1, 1, 0, 2, 3, 100 },
+                             new[] { c.m_uTestItem550, c.m_uTestItem850, c.m_uTestItem940, c.m_uTestMode, c.m_uPassNum, c.m_uFailNum, c.m_uTotalNum });
+                Assert.Equal(new[] { 90f, 10f, 90f, 10f, 90f, 10f, 1f },
+                             new[] { c.m_uWaveLimitUp550, c.m_uWaveLimitDown550, c.m_uWaveLimitUp850, c.m_uWaveLimitDown850, c.m_uWaveLimitUp940, c.m_uWaveLimitDown940, c.m_uWaveOffset });
+                Assert.True(dlg.m_bSaveConfig);
+                Assert.Contains("TESTMODE=0", File.ReadAllLines(ini));
+                Assert.Equal("90", Field<TextBox>(dlg, "m_850Up").Text);
+                Assert.True(Field<RadioButton>(dlg, "m_DeviceTriger").Checked);
+                Assert.Equal("90.0%", Field<Label>(f, "m_940Up").Text);
+            }
+        }
+
+        [Fact]
+        public void ExportKeepsTheRecords_ClearAndExportEmptiesThem()
+        {
+            StoreThreeResults();
+            string[] files = { Path.GetTempFileName() + ".xls", Path.GetTempFileName() + ".xls" };
+            using (FormMain f = TestSupport.ShownMain())
+            {
+                // Mono's save dialog is given the file's name and its Save button; the message boxes get OK.
+                Action<string, string> click = (file, button) =>
+                {
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += delegate
+                    {
+                        foreach (Form d in Application.OpenForms.Cast<Form>().Where(d => d.Modal && d.Visible).ToList())
+                        {
+                            if (d.Text != "Export") { d.DialogResult = DialogResult.OK; continue; }
+                            d.Controls.OfType<ComboBox>().First(b => b.Text.EndsWith(".xls")).Text = file;
+                            d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    Call(f, button, f, EventArgs.Empty);
+                    timer.Dispose();
+                    HSSFWorkbook wb;
+                    using (FileStream fs = File.OpenRead(file)) wb = new HSSFWorkbook(fs);
+                    Assert.Equal("3", wb.GetSheetAt(0).GetRow(6).GetCell(1).StringCellValue);
+                    Assert.Equal(T2, wb.GetSheetAt(0).GetRow(11).GetCell(5).StringCellValue);
+                    File.Delete(file);
+                };
+
+                click(files[0], "ExportExcel_Click");
+                Assert.Equal(new[] { T0, T1, T2 }, Times(f));
+                Assert.Equal(3, new HCOperaDB().GetAllDataItem().Tables[0].Rows.Count);
+
+                click(files[1], "ResetConter_Click");
+                Assert.Empty(f.m_ExeclList);
+                Assert.Equal(0, Field<DataGridView>(f, "LessonGridCtrl").Rows.Count);
+                Assert.Equal(new[] { "0", "0", "0" }, Counts(f));
+                Assert.Equal(0, new HCOperaDB().GetAllDataItem().Tables[0].Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void SecondStart_BringsTheMinimizedWindowBack()
+        {
+            // A new event, as Program.Main makes: the windows of earlier tests wait on the old one.
+            Program.ProgramStarted = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.AutoReset);
+            TestSupport.NewDatabase();
+            TestSupport.IniPath();
+            // Under Xvfb only a window manager minimizes a window: openbox, while this test runs.
+            string started = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            var wm = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openbox", "--startup \"touch " + started + "\"") { UseShellExecute = false });
+            try
+            {
+                Assert.True(TestSupport.WaitFor(() => File.Exists(started)), "openbox did not start");
+                using (FormMain f = TestSupport.ShownMain())
+                {
+                    f.WindowState = FormWindowState.Minimized;
+                    Assert.True(TestSupport.WaitFor(() => f.WindowState == FormWindowState.Minimized));
+                    Program.ProgramStarted.Set();
+                    Assert.True(TestSupport.WaitFor(() => f.WindowState == FormWindowState.Normal), "still minimized");
+                }
+            }
+            finally
+            {
+                wm.Kill();
+                wm.WaitForExit();
+                File.Delete(started);
+            }
+        }
+
+        [Fact]
+        public void Resize_ScalesThePanelsAndTheGrid_TheBottomBarFollows()
+        {
+            TestSupport.NewDatabase();
+            TestSupport.IniPath();
+            using (FormMain f = TestSupport.ShownMain())
+            {
+                Control top = Field<Control>(f, "panelEx1"), bottom = Field<Control>(f, "panelEx5"), grid = Field<Control>(f, "LessonGridCtrl");
+                Bar bar = Field<DotNetBarManager>(f, "dotNetBarManager1").Bars["barBottom"];
+                // HCUISet's rectangle (x, y, w, h) of a layout designed at (ow, oh), for a container of size s.
+                Func<Size, int, int, Rectangle, Rectangle> scaled = (s, ow, oh, r) => new Rectangle(
+                    (int)Math.Round(r.X * (double)s.Width / ow), (int)Math.Round(r.Y * (double)s.Height / oh),
+                    (int)Math.Round(r.Width * (double)s.Width / ow), (int)Math.Round(r.Height * (double)s.Height / oh));
+                foreach (Size size in new[] { new Size(1400, 900), new Size(900, 600) })
+                {
+                    f.Size = size;
+                    Assert.True(TestSupport.WaitFor(() => top.Bounds == scaled(f.ClientSize, 1236, 694, new Rectangle(1, 42, 576, 210))), size + ": " + top.Bounds);
+                    Assert.Equal(scaled(f.ClientSize, 1236, 694, new Rectangle(1, 308, 1235, 360)), bottom.Bounds);
+                    Assert.Equal(scaled(bottom.ClientSize, 1235, 360, new Rectangle(4, 3, 1230, 336)), grid.Bounds);
+                    Assert.Equal((bar.Width - 8) / 3, ((LabelItem)bar.Items["lStatus"]).Width);
+                    Assert.Equal((bar.Width - 8) / 3, ((LabelItem)bar.Items["llink"]).Width);
+                }
             }
         }
     }

@@ -1,18 +1,19 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using HCCommPort;
 using HCMsgQueueSpace;
 using Xunit;
+using static GALROLOR.Tests.TestSupport;
 
 namespace GALROLOR.Tests
 {
     /// <summary>
-    /// The instrument's link: the frame check, and a frame through the window's serial port into
-    /// the queue with the ack going back. Mono's SerialPort opens a pty only with
-    /// stubs/Instrument's ptymodem.so preloaded (LD_PRELOAD).
+    /// The instrument's link on a pty pair: the frame check, a frame through the window's serial
+    /// port into the queue with the ack going back, the scan, Manual connect and Disconnect, and
+    /// the handshake and panel states.
     /// </summary>
     public class SerialTests
     {
@@ -35,74 +36,136 @@ namespace GALROLOR.Tests
         {
             TestSupport.NewDatabase();
             TestSupport.IniPath();
-            string near = "/tmp/galrolor-" + Guid.NewGuid().ToString("N"), far = near + "-dev";
-            var socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + near + " pty,raw,echo=0,link=" + far) { UseShellExecute = false });
-            FileStream dev = null;
-            try
+            using (var pty = new PtyPair())
+            using (var form = new FormMain())
             {
-                Assert.True(TestSupport.WaitFor(() => File.Exists(near) && File.Exists(far)), "socat made no pty pair");
-                dev = new FileStream(far, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
                 MsgNode node = new MsgNode(20);
                 while (HCMsgQueue.GetDataFromQueue(ref node)) { }
-                using (var form = new FormMain())
+                Assert.True(form.OpenCommPort(pty.Near), "port not opened (is ptymodem.so preloaded?)");
+                try
                 {
-                    Assert.True(form.OpenCommPort(near), "port not opened (is ptymodem.so preloaded?)");
-                    try
-                    {
-                        // A frame whose CRC does not hold is dropped.
-                        byte[] bad = Frame(0x90, 853, 620, 905);
-                        bad[9] ^= 1;
-                        dev.Write(bad, 0, 17);
-                        dev.Flush();
-                        Thread.Sleep(100);
-                        // A frame that reaches the port in two pieces, 10 ms apart, is still one frame.
-                        byte[] good = Frame(0x90, 853, 620, 905);
-                        dev.Write(good, 0, 8);
-                        dev.Flush();
-                        Thread.Sleep(10);
-                        dev.Write(good, 8, 9);
-                        dev.Flush();
+                    // A frame whose CRC does not hold is dropped.
+                    byte[] bad = TestSupport.Frame(0x90, 853, 620, 905);
+                    bad[9] ^= 1;
+                    pty.Send(bad);
+                    Thread.Sleep(100);
+                    // A frame that reaches the port in two pieces, 10 ms apart, is still one frame.
+                    byte[] good = TestSupport.Frame(0x90, 853, 620, 905);
+                    pty.Send(good, 0, 8);
+                    Thread.Sleep(10);
+                    pty.Send(good, 8);
 
-                        Assert.True(TestSupport.WaitFor(() => HCMsgQueue.GetDataFromQueue(ref node)), "nothing queued");
-                        Assert.Equal(17u, node.m_uLen);
-                        Assert.Equal(good, node.m_cDataBuf.Take(17).ToArray());
-
-                        byte[] reply = new byte[8];
-                        // Its own thread: the pool may be slow to start a task after the other tests.
-                        var read = new Thread(() => { for (int n = 0; n < 8; ) n += dev.Read(reply, n, 8 - n); }) { IsBackground = true };
-                        read.Start();
-                        Assert.True(read.Join(3000), "no ack");
-                        Assert.Equal(new byte[] { 0xab, 0x28, 0x00, 0x00, 0x00, 0x04, 0x78, 0x05 }, reply);
-                    }
-                    finally { form.ShutCommPort(); }
+                    Assert.True(TestSupport.WaitFor(() => HCMsgQueue.GetDataFromQueue(ref node)), "nothing queued");
+                    Assert.Equal(17u, node.m_uLen);
+                    Assert.Equal(good, node.m_cDataBuf.Take(17).ToArray());
+                    Assert.Equal(new byte[] { 0xab, 0x28, 0x00, 0x00, 0x00, 0x04, 0x78, 0x05 }, pty.Read(8));
                 }
-            }
-            finally
-            {
-                // socat first: a read still waiting on the pty then ends. Killed, it leaves its links.
-                socat.Kill();
-                socat.WaitForExit();
-                if (dev != null) dev.Dispose();
-                File.Delete(near);
-                File.Delete(far);
+                finally { form.ShutCommPort(); }
             }
         }
 
-        // ab 28 00 00 00 04 08 EV A B C (big-endian) + CRC-16/MODBUS, low byte first.
-        static byte[] Frame(int ev, int a, int b, int c)
+        // The bottom bar's link label and the System menu's items, as CreateToolbar makes them.
+        static LabelItem Status(FormMain form)
         {
-            byte[] f = { 0xab, 0x28, 0x00, 0x00, 0x00, 0x04, 0x08, (byte)(ev >> 8), (byte)ev,
-                (byte)(a >> 8), (byte)a, (byte)(b >> 8), (byte)b, (byte)(c >> 8), (byte)c, 0, 0 };
-            int crc = 0xffff;
-            for (int i = 0; i < 15; i++)
+            return (LabelItem)Field<DotNetBarManager>(form, "dotNetBarManager1").Bars["barBottom"].Items["lStatus"];
+        }
+
+        static BaseItem MenuItem(FormMain form, string name)
+        {
+            return Field<DotNetBarManager>(form, "dotNetBarManager1").Bars[0].Items["mSystemSet"].SubItems[name];
+        }
+
+        [Fact]
+        public void Scan_SilentPortIsNotFound_TheAnsweringPortIsOpened()
+        {
+            TestSupport.NewDatabase();
+            TestSupport.IniPath();
+            using (var silent = new PtyPair())
+            using (var answering = new PtyPair())
+            using (var form = new FormMain())
+            using (var scan = new AutoCheck(form))
             {
-                crc ^= f[i];
-                for (int j = 0; j < 8; j++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xa001 : crc >> 1;
+                ComboBox ports = Field<ComboBox>(scan, "ComItemList");
+                ports.Items.Clear();
+                ports.Items.Add(silent.Near);
+                Call(scan, "OpenDevice_Click", null, EventArgs.Empty);
+                // The scan runs on a pool thread. Under Mono each window of the earlier tests holds
+                // one (its wait on ProgramStarted), and a new one may take seconds to come.
+                Assert.True(TestSupport.WaitFor(() => Field<Control>(scan, "StatusLable").Text != "", 20000), "the scan did not end");
+                Assert.Equal("未检测到合适的串口!", Field<Control>(scan, "StatusLable").Text);
+                Assert.False(scan.m_bIsFinishFlag);
+                Assert.False(form.m_bCommInitFlag);
+
+                ports.Items.Add(answering.Near);
+                answering.AnswerQuery();
+                Call(scan, "OpenDevice_Click", null, EventArgs.Empty);
+                try
+                {
+                    Assert.True(TestSupport.WaitFor(() => form.m_bCommInitFlag, 20000), "no port opened");
+                    Assert.True(scan.m_bIsFinishFlag);
+                    Assert.Equal(answering.Near, scan.m_sCurComPort);
+                    Assert.Equal(answering.Near, form.m_sComPortTip);
+                }
+                finally { form.ShutCommPort(); }
             }
-            f[15] = (byte)crc;
-            f[16] = (byte)(crc >> 8);
-            return f;
+        }
+
+        [Fact]
+        public void ManualConnect_OpensThePort_DisconnectClosesIt()
+        {
+            TestSupport.NewDatabase();
+            TestSupport.IniPath();
+            using (var pty = new PtyPair())
+            using (var form = TestSupport.ShownMain())
+            {
+                Call(form, "ItemClick", MenuItem(form, "mManualDevice"), EventArgs.Empty);
+                using (ComOpen dlg = Application.OpenForms.OfType<ComOpen>().Single())
+                {
+                    Field<ComboBox>(dlg, "ComItemList").Text = pty.Near;
+                    Call(dlg, "OpenDevice_Click", null, EventArgs.Empty);
+                    Assert.Equal("Serial port opened!", Field<Control>(dlg, "StatusLable").Text);
+                }
+                Assert.True(form.m_bCommInitFlag);
+                Assert.Equal("Device connected: " + pty.Near, Status(form).Text);
+                Assert.True(MenuItem(form, "mShutPort").Enabled);
+
+                Call(form, "ItemClick", MenuItem(form, "mShutPort"), EventArgs.Empty);
+                Assert.False(form.m_bCommInitFlag);
+                Assert.Null(form.m_CommPort);
+                Assert.Equal("Device disconnected", Status(form).Text);
+                Assert.False(MenuItem(form, "mShutPort").Enabled);
+            }
+        }
+
+        [Fact]
+        public void LinkUp_AnswerToTheQueryLightsTheLink_FramesShowThePanelStates()
+        {
+            TestSupport.NewDatabase();
+            TestSupport.IniPath();
+            using (var pty = new PtyPair())
+            using (var form = TestSupport.ShownMain())
+            {
+                Assert.True(form.OpenCommPort(pty.Near));
+                try
+                {
+                    // The data thread asks the new port for the instrument.
+                    Assert.Equal(new byte[] { 0xab, 0x10, 0x00, 0x64, 0x00, 0x01, 0x02, 0x00, 0x01, 0xe9, 0x13 }, pty.Read(11));
+                    form.SetLedEnbale(false);
+                    pty.Send(TestSupport.WithCrc(0xab, 0x10, 0x00, 0x64, 0x00, 0x01));
+                    Assert.True(TestSupport.WaitFor(() => Status(form).Text == "Device connected: " + pty.Near), "link not lit");
+
+                    Control panel = Field<Control>(form, "m_PlayMaterial");
+                    pty.Send(TestSupport.Frame(0x82));
+                    Assert.True(TestSupport.WaitFor(() => panel.Text == "Place sample"), panel.Text);
+                    Thread.Sleep(50);
+                    pty.Send(TestSupport.Frame(0x90, 853, 620, 1000));
+                    Assert.True(TestSupport.WaitFor(() => Field<Control>(form, "m_940RT").Text != ""), "no live values");
+                    Assert.Equal(string.Format("{0:P1}", 0.853f), Field<Control>(form, "m_550RT").Text);
+                    Assert.Equal(string.Format("{0:P1}", 0.62f), Field<Control>(form, "m_850RT").Text);
+                    Assert.Equal(string.Format("{0:P0}", 1f), Field<Control>(form, "m_940RT").Text);
+                }
+                finally { form.ShutCommPort(); }
+            }
         }
     }
 }
