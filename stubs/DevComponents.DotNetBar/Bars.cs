@@ -95,7 +95,7 @@ namespace DevComponents.DotNetBar
         public eDockSide DockSide { get => dock; set { dock = value; UpdateDock(); } }
         // Width of the shown strip, or the last width set while not shown.
         public int Width { get => strip?.Width ?? width; set { width = value; if (strip != null) strip.Width = value; } }
-        // Set before docking, as the background image.
+        // Whether items that do not fit go to an overflow menu; set before docking.
         public bool DisplayMoreItemsOnMenu { get; set; } = true;
         // Tiled behind the bar's items.
         public Image BackgroundImage { get; set; }
