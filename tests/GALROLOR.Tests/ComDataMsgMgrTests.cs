@@ -55,12 +55,7 @@ namespace GALROLOR.Tests
             HCMsgQueue.PutDataIntoQueue(node);
         }
 
-        static T Private<T>(FormMain form, string name)
-        {
-            return (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static DataGridView Grid(FormMain form) { return Private<DataGridView>(form, "LessonGridCtrl"); }
+        static DataGridView Grid(FormMain form) { return TestSupport.Field<DataGridView>(form, "LessonGridCtrl"); }
 
         static DataTable Db() { return new SqlLiteHelper.HCOperaDB().GetAllDataItem().Tables[0]; }
 
@@ -91,7 +86,7 @@ namespace GALROLOR.Tests
                 Assert.Equal("NG", ng.Cells[4].Value);
                 Assert.Equal(Color.Red, ng.Cells[2].Style.ForeColor);
                 Assert.NotEqual(Color.Red, ng.Cells[1].Style.ForeColor);
-                Assert.Equal("2", Private<Label>(form, "m_TotalNumber").Text);
+                Assert.Equal("2", TestSupport.Field<Label>(form, "m_TotalNumber").Text);
                 DataTable db = Db();
                 Assert.Equal(2, db.Rows.Count);
                 Assert.Equal("16", db.Rows[0]["PassFlag"].ToString());
@@ -108,7 +103,7 @@ namespace GALROLOR.Tests
                 MethodInfo click = typeof(FormMain).GetMethod("Counter_Click", BindingFlags.NonPublic | BindingFlags.Instance);
                 Frame(0x81);                                // "Testing" arms the Count button
                 Frame(0x90, 851, 852, 853);
-                Assert.True(TestSupport.WaitFor(() => form.m_bPressKeyIsOK && Private<Label>(form, "m_550RT").Text.Contains("85.1")));
+                Assert.True(TestSupport.WaitFor(() => form.m_bPressKeyIsOK && TestSupport.Field<Label>(form, "m_550RT").Text.Contains("85.1")));
                 click.Invoke(form, new object[] { null, EventArgs.Empty });
                 WaitRows(form, 1);
                 Assert.False(form.m_bCounterPressFlag);

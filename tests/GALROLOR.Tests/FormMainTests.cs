@@ -32,6 +32,17 @@ namespace GALROLOR.Tests
             return f.m_ExeclList.Select(i => i.m_cDateTm).ToArray();
         }
 
+        // The settings as the tests compare them: wavelengths on, mode and counts; then limits and deviation.
+        static uint[] Settings(SysConfig c)
+        {
+            return new[] { c.m_uTestItem550, c.m_uTestItem850, c.m_uTestItem940, c.m_uTestMode, c.m_uPassNum, c.m_uFailNum, c.m_uTotalNum };
+        }
+
+        static float[] Limits(SysConfig c)
+        {
+            return new[] { c.m_uWaveLimitUp550, c.m_uWaveLimitDown550, c.m_uWaveLimitUp850, c.m_uWaveLimitDown850, c.m_uWaveLimitUp940, c.m_uWaveLimitDown940, c.m_uWaveOffset };
+        }
+
         static string[] Counts(FormMain f)
         {
             return new[] { Field<Label>(f, "m_SuccessNumber").Text, Field<Label>(f, "m_FailNumber").Text, Field<Label>(f, "m_TotalNumber").Text };
@@ -79,10 +90,8 @@ namespace GALROLOR.Tests
             using (FormMain f = new FormMain())
             {
                 SysConfig c = f.m_tCurSysConfig;
-                Assert.Equal(new uint[] { 0, 1, 0, 2, 2, 5, 100 },
-                             new[] { c.m_uTestItem550, c.m_uTestItem850, c.m_uTestItem940, c.m_uTestMode, c.m_uPassNum, c.m_uFailNum, c.m_uTotalNum });
-                Assert.Equal(new[] { 90f, 10f, 80.5f, 20f, 90f, 10f, 7f },
-                             new[] { c.m_uWaveLimitUp550, c.m_uWaveLimitDown550, c.m_uWaveLimitUp850, c.m_uWaveLimitDown850, c.m_uWaveLimitUp940, c.m_uWaveLimitDown940, c.m_uWaveOffset });
+                Assert.Equal(new uint[] { 0, 1, 0, 2, 2, 5, 100 }, Settings(c));
+                Assert.Equal(new[] { 90f, 10f, 80.5f, 20f, 90f, 10f, 7f }, Limits(c));
                 // ShowConfig: the enabled row shows its limits, the disabled ones nothing.
                 Assert.Equal("80.5%", Field<Label>(f, "m_850Up").Text);
                 Assert.Equal("20.0%", Field<Label>(f, "m_850Down").Text);
@@ -99,10 +108,8 @@ namespace GALROLOR.Tests
             using (FormMain f = new FormMain())
             {
                 SysConfig c = f.m_tCurSysConfig;
-                Assert.Equal(new uint[] { 1, 1, 1, 0, 2, 3, 100 },
-                             new[] { c.m_uTestItem550, c.m_uTestItem850, c.m_uTestItem940, c.m_uTestMode, c.m_uPassNum, c.m_uFailNum, c.m_uTotalNum });
-                Assert.Equal(new[] { 90f, 10f, 90f, 10f, 90f, 10f, 1f },
-                             new[] { c.m_uWaveLimitUp550, c.m_uWaveLimitDown550, c.m_uWaveLimitUp850, c.m_uWaveLimitDown850, c.m_uWaveLimitUp940, c.m_uWaveLimitDown940, c.m_uWaveOffset });
+                Assert.Equal(new uint[] { 1, 1, 1, 0, 2, 3, 100 }, Settings(c));
+                Assert.Equal(new[] { 90f, 10f, 90f, 10f, 90f, 10f, 1f }, Limits(c));
                 Assert.Equal("90.0%", Field<Label>(f, "m_850Up").Text);
                 Assert.Equal("10.0%", Field<Label>(f, "m_850Down").Text);
                 Assert.Equal(new[] { "0", "0", "0" }, Counts(f));
@@ -297,10 +304,8 @@ namespace GALROLOR.Tests
                 Assert.False(File.Exists(ini));
 
                 TestSupport.Answering(DialogResult.OK, restore);
-                Assert.Equal(new uint[] { 1, 1, 1, 0, 2, 3, 100 },
-                             new[] { c.m_uTestItem550, c.m_uTestItem850, c.m_uTestItem940, c.m_uTestMode, c.m_uPassNum, c.m_uFailNum, c.m_uTotalNum });
-                Assert.Equal(new[] { 90f, 10f, 90f, 10f, 90f, 10f, 1f },
-                             new[] { c.m_uWaveLimitUp550, c.m_uWaveLimitDown550, c.m_uWaveLimitUp850, c.m_uWaveLimitDown850, c.m_uWaveLimitUp940, c.m_uWaveLimitDown940, c.m_uWaveOffset });
+                Assert.Equal(new uint[] { 1, 1, 1, 0, 2, 3, 100 }, Settings(c));
+                Assert.Equal(new[] { 90f, 10f, 90f, 10f, 90f, 10f, 1f }, Limits(c));
                 Assert.True(dlg.m_bSaveConfig);
                 Assert.Contains("TESTMODE=0", File.ReadAllLines(ini));
                 Assert.Equal("90", Field<TextBox>(dlg, "m_850Up").Text);
@@ -313,7 +318,7 @@ namespace GALROLOR.Tests
         public void ExportKeepsTheRecords_ClearAndExportEmptiesThem()
         {
             StoreThreeResults();
-            string[] files = { Path.GetTempFileName() + ".xls", Path.GetTempFileName() + ".xls" };
+            string[] files = { Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls"), Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls") };
             using (FormMain f = TestSupport.ShownMain())
             {
                 // Mono's save dialog is given the file's name and its Save button; the message boxes get OK.

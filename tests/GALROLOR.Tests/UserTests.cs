@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DataDoWith;
 using SqlLiteHelper;
@@ -10,14 +9,9 @@ namespace GALROLOR.Tests
 {
     public class UserTests
     {
-        static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         static void Call(object o, string name)
         {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, EventArgs.Empty });
+            TestSupport.Call(o, name, null, EventArgs.Empty);
         }
 
         static string Enc(string s) { return new SymmetricMethod().Encrypto(s); }
@@ -26,8 +20,8 @@ namespace GALROLOR.Tests
         static LoginPanel Login(UserInfo user, string name, string pwd)
         {
             var panel = new LoginPanel(ref user);
-            F<TextBox>(panel, "UsrName").Text = name;
-            F<TextBox>(panel, "UsrPassword").Text = pwd;
+            TestSupport.Field<TextBox>(panel, "UsrName").Text = name;
+            TestSupport.Field<TextBox>(panel, "UsrPassword").Text = pwd;
             Call(panel, "LoginBtn_Click");
             return panel;
         }
@@ -81,7 +75,7 @@ namespace GALROLOR.Tests
             using (var next = new LoginPanel(ref other))
             {
                 Call(next, "LoginPanel_Load");
-                Assert.Equal("888888", F<TextBox>(next, "UsrName").Text);
+                Assert.Equal("888888", TestSupport.Field<TextBox>(next, "UsrName").Text);
             }
         }
 
@@ -92,10 +86,10 @@ namespace GALROLOR.Tests
 
         static void Fill(Form dlg, string name, string pwd, bool del, bool cfg)
         {
-            if (name != null) F<TextBox>(dlg, "UserName").Text = name;
-            F<TextBox>(dlg, "UserPwd").Text = pwd;
-            F<CheckBox>(dlg, "DelData").Checked = del;
-            F<CheckBox>(dlg, "ModifyCfg").Checked = cfg;
+            if (name != null) TestSupport.Field<TextBox>(dlg, "UserName").Text = name;
+            TestSupport.Field<TextBox>(dlg, "UserPwd").Text = pwd;
+            TestSupport.Field<CheckBox>(dlg, "DelData").Checked = del;
+            TestSupport.Field<CheckBox>(dlg, "ModifyCfg").Checked = cfg;
             Call(dlg, "SaveBtn_Click");
         }
 
@@ -113,7 +107,7 @@ namespace GALROLOR.Tests
             using (var mgr = new UserMgr())
             {
                 mgr.Show();
-                var grid = F<DataGridView>(mgr, "UserMgrGrid");
+                var grid = TestSupport.Field<DataGridView>(mgr, "UserMgrGrid");
                 Assert.Equal(new[] { "admin:Highest permission" }, Rows(grid));
 
                 // An empty password is refused and nothing is stored.
