@@ -75,8 +75,13 @@ namespace HCMsgQueueSpace
         }
 
 
+        /// <summary>
+        /// In == Out means empty, so each queue keeps one slot free: when the next In would reach
+        /// Out the queue is full and the new entry is dropped, and the unread ones stay.
+        /// </summary>
         public static void PutDataIntoQueue(MsgNode m_tCurMsgQueue)
         {
+            if ((m_uQueueIn + 1) % BUFFERSIZE == m_uQueueOut) return;       //队列已满
             m_tCurMsgQueue.m_cDataBuf = (byte[])m_tCurMsgQueue.m_cDataBuf.Clone();     //保存数据副本
             m_tMsgQueue[m_uQueueIn] = m_tCurMsgQueue;
             m_uQueueIn++;
@@ -102,6 +107,7 @@ namespace HCMsgQueueSpace
 
         public static void PutFastCmdIntoQueue(CmdNode m_tCurMsgQueue)
         {
+            if ((m_uCmdFastQueueIn + 1) % BUFFERSIZE == m_uCmdFastQueueOut) return;       //队列已满
             m_tCmdFastQueue[m_uCmdFastQueueIn] = m_tCurMsgQueue;
             m_uCmdFastQueueIn++;
             if (m_uCmdFastQueueIn >= BUFFERSIZE) m_uCmdFastQueueIn = 0;
@@ -124,6 +130,7 @@ namespace HCMsgQueueSpace
 
         public static void PutCmdIntoQueue(CmdNode m_tCurMsgQueue)
         {
+            if ((m_uCmdQueueIn + 1) % BUFFERSIZE == m_uCmdQueueOut) return;       //队列已满
             m_tCmdQueue[m_uCmdQueueIn] = m_tCurMsgQueue;
             m_uCmdQueueIn++;
             if (m_uCmdQueueIn >= BUFFERSIZE) m_uCmdQueueIn = 0;

@@ -65,6 +65,32 @@ namespace GALROLOR.Tests
         }
 
         [Fact]
+        public void Queues_TwentyPutsBeforeAnyGet_KeepTheFirstNineteenInOrder()
+        {
+            MsgNode msg = new MsgNode(0);
+            CmdNode cmd = new CmdNode(0);
+            while (HCMsgQueue.GetDataFromQueue(ref msg)) { }
+            while (HCMsgQueue.GetCmdFromQueue(ref cmd)) { }
+            while (HCMsgQueue.GetFastCmdFromQueue(ref cmd)) { }
+            for (uint i = 1; i <= HCMsgQueue.BUFFERSIZE; i++)
+            {
+                HCMsgQueue.PutDataIntoQueue(new MsgNode(1) { m_uLen = i });
+                HCMsgQueue.PutCmdIntoQueue(new CmdNode(1) { m_uLen = i });
+                HCMsgQueue.PutFastCmdIntoQueue(new CmdNode(1) { m_uLen = i });
+            }
+            // One slot stays free, so the twentieth is dropped and nothing unread is lost.
+            for (uint i = 1; i < HCMsgQueue.BUFFERSIZE; i++)
+            {
+                Assert.True(HCMsgQueue.GetDataFromQueue(ref msg)); Assert.Equal(i, msg.m_uLen);
+                Assert.True(HCMsgQueue.GetCmdFromQueue(ref cmd)); Assert.Equal(i, cmd.m_uLen);
+                Assert.True(HCMsgQueue.GetFastCmdFromQueue(ref cmd)); Assert.Equal(i, cmd.m_uLen);
+            }
+            Assert.False(HCMsgQueue.GetDataFromQueue(ref msg));
+            Assert.False(HCMsgQueue.GetCmdFromQueue(ref cmd));
+            Assert.False(HCMsgQueue.GetFastCmdFromQueue(ref cmd));
+        }
+
+        [Fact]
         public void DeviceKeyMode_JudgesEachKeyFrame()
         {
             using (var form = Open(0))
