@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Threading;
@@ -134,11 +135,12 @@ namespace GALROLOR
             }
             
             if (sRbSerailPort.IsOpen == false) return false;
-            sRbSerailPort.Write(m_cSearchCommand, 0, 11);
-            // Discarding right after the write clears only input that was already buffered, so a
-            // stale reply is not mistaken for this device's answer. The output is not discarded:
-            // where Write returns before the bytes are sent (Mono on Linux), that dropped the probe.
+            // Input already buffered is discarded before the probe goes out, so a stale reply is
+            // not mistaken for this device's answer and a quick answer is not thrown away. The
+            // output is never discarded: where Write returns before the bytes are sent (Mono on
+            // Linux), that dropped the probe.
             sRbSerailPort.DiscardInBuffer();
+            sRbSerailPort.Write(m_cSearchCommand, 0, 11);
             DateTime StartTime = DateTime.Now;
             bool blWaitStatus = true;
             while (blWaitStatus)
@@ -177,28 +179,33 @@ namespace GALROLOR
 
         private void DoWork(object sender, DoWorkEventArgs e)
         {
-            // Turning this off lets DoWork write to the combo box, label and progress bar from the
-            // worker thread.
-            Control.CheckForIllegalCrossThreadCalls = false;
+            // The combo box, label and progress bar belong to the dialog's thread: the worker
+            // reads and sets them there through Invoke, and moves the bar by ReportProgress.
             BackgroundWorker worker = sender as BackgroundWorker;
+            string[] m_sItems = (string[])this.Invoke(new Func<string[]>(
+                () => ComItemList.Items.Cast<object>().Select(o => o.ToString()).ToArray()));
 
-            m_uScanComItemNum = ComItemList.Items.Count;
+            m_uScanComItemNum = m_sItems.Length;
             if (m_uScanComItemNum <= 0) return;
-            StatusLable.Text = ""; m_bIsFinishFlag = false;
-            PrgssItem.Maximum = m_uScanComItemNum;
-            PrgssItem.Value = 0; PrgssItem.Step = 1;
+            m_bIsFinishFlag = false;
+            this.Invoke(new MethodInvoker(delegate
+            {
+                StatusLable.Text = "";
+                PrgssItem.Maximum = m_uScanComItemNum;
+                PrgssItem.Value = 0; PrgssItem.Step = 1;
+            }));
             for (int i = 0; i < m_uScanComItemNum; i++)
             {
                 // Each port tried advances the bar by one step in UpdateProgress, so the bar
                 // counts ports tried and the percentage value is not used.
                 worker.ReportProgress(i + 1);
-                 m_sCurComPort = ComItemList.Items[i].ToString();
+                 m_sCurComPort = m_sItems[i];
                 if(this.CheckComPortIsPass( m_sCurComPort))
                 {
                     // On a match the bar is pushed to full and m_sCurComPort keeps the matching
                     // port, which CompletedWork then opens.
                     worker.ReportProgress(m_uScanComItemNum);
-                    PrgssItem.Value = m_uScanComItemNum;
+                    this.Invoke(new MethodInvoker(delegate { PrgssItem.Value = m_uScanComItemNum; }));
                     m_bIsFinishFlag = true;
                     return;
                 }
@@ -214,9 +221,10 @@ namespace GALROLOR
 
         private void CompletedWork(object sender, RunWorkerCompletedEventArgs e)
         {
-            // m_bIsFinishFlag is false when there are no ports or no port answered; only then is
-            // the not-found message shown.
-            if (!m_bIsFinishFlag) StatusLable.Text = "未检测到合适的串口!";
+            // A scan that failed shows its error. Otherwise m_bIsFinishFlag is false when there
+            // are no ports or no port answered; only then is the not-found message shown.
+            if (e.Error != null) StatusLable.Text = e.Error.Message;
+            else if (!m_bIsFinishFlag) StatusLable.Text = "未检测到合适的串口!";
             else
             {
                 if (m_tCurMainWnd.OpenCommPort(m_sCurComPort)) StatusLable.Text = "打开串口成功!";

@@ -85,6 +85,7 @@ namespace GALROLOR.Tests
             using (var form = new FormMain())
             using (var scan = new AutoCheck(form))
             {
+                scan.Show();        // the scan works on the shown dialog's controls
                 ComboBox ports = Field<ComboBox>(scan, "ComItemList");
                 ports.Items.Clear();
                 ports.Items.Add(silent.Near);
