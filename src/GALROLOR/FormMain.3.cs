@@ -28,17 +28,17 @@ namespace GALROLOR
 
                 }
 
-
-                if (m.WParam.ToInt32() == SC_MAXIMIZE)
-                {  //判断是最大化  
-                    // The bottom panel is laid out again before the base call, so it is sized for
-                    // the window as it was before maximizing.
-                    LayoutBottom();
-
-                }
                 // Every system command still reaches the base class; dropping this call would stop
                 // minimize, maximize and close from working.
                 base.WndProc(ref m);                //调用基类方法，使窗口正常进行  
+
+                if (m.WParam.ToInt32() == SC_MAXIMIZE)
+                {  //判断是最大化  
+                    // The bottom panel is laid out again after the base call has maximized the
+                    // window, so it is sized for the maximized window.
+                    LayoutBottom();
+
+                }
             }
             else
             {
