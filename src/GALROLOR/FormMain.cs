@@ -640,7 +640,7 @@ namespace GALROLOR
                 this.m_850Up.BackgroundStyle.BackColor = System.Drawing.SystemColors.MenuHighlight;
                 this.m_850Up.Refresh();
                 this.m_850RT.BackgroundStyle.BackColor = System.Drawing.Color.Gray;
-                this.m_850Block.Refresh();
+                this.m_850RT.Refresh();
                 this.m_850Down.BackgroundStyle.BackColor = System.Drawing.SystemColors.MenuHighlight;
                 this.m_850Down.Refresh();
                 this.m_850Up.Text = m_tCurSysConfig.m_uWaveLimitUp850.ToString("F1") + "%";
