@@ -371,13 +371,15 @@ namespace GALROLOR
             // own m_tCurSysConfig is checked again after the dialog closes.
             SysMeterConfig m_tFrmConfig = new SysMeterConfig(ref m_tCurSet,this);
             m_tFrmConfig.ShowDialog(this);
+            m_tFrmConfig.Dispose();//清除内存
+            // A refused or cancelled save leaves values in the config that were never written;
+            // the settings in use are the ones in the ini file, as last saved.
+            ReadIniConfig();
             // When the settings are saved, the old records are exported and then cleared, because
             // the wavelength set and limits may have changed and old rows would no longer match
             // the new columns.
             if (m_tFrmConfig.m_bSaveConfig)//保存修改后的数据
             {
-                m_tFrmConfig.Dispose();//清除内存
-
                 ExportExcelItem();
                 ResetConterItem();
             }
@@ -483,7 +485,10 @@ namespace GALROLOR
             // so they are dropped.
             if ((DataBuff == null) || (m_iLenth <= 2))
                 return;
-            if (!m_CommPort.Opened)
+            // The port is read once: closing or reopening it on another thread sets the field to
+            // null.
+            HCSerialPort m_tPort = m_CommPort;
+            if ((m_tPort == null) || !m_tPort.Opened)
                 return;
 
             // Any received bytes, valid or not, count as link activity for the timeout.
@@ -520,7 +525,7 @@ namespace GALROLOR
                     // Test data is acknowledged right away with the reply command, and the timeout
                     // check is armed, before the frame is queued for processing.
                     m_bTimeOutStartFlag = true;
-                    m_CommPort.Write(m_cReplayCmd, 8);
+                    m_tPort.Write(m_cReplayCmd, 8);
                    
                     // m_tMsgS is a single shared buffer that is reused for every frame. This
                     // relies on PutDataIntoQueue taking its own copy before the next frame

@@ -85,13 +85,26 @@ namespace GALROLOR
         private void SaveConfig_Click(object sender, EventArgs e)
         {
             UInt32 m = 0;
+            // A limit box that is empty or holds no number is refused like a limit out of range:
+            // the box is reset to "0" and nothing is changed or saved.
+            float m_fLimit;
+            DevComponents.DotNetBar.Controls.TextBoxX[] m_tLimitBoxes = { m_550Up, m_850Up, m_940Up, m_550Down, m_850Down, m_940Down };
+            for (int i = 0; i < m_tLimitBoxes.Length; i++)
+            {
+                if (float.TryParse(m_tLimitBoxes[i].Text, out m_fLimit)) continue;
+                DevComponents.DotNetBar.MessageBoxEx.UseSystemLocalizedString = false;
+                DevComponents.DotNetBar.MessageBoxEx.Show(i < 3 ? "Invalid upper limit, range 0-100!" : "Invalid lower limit, range 0-100!", "Parameter setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                m_tLimitBoxes[i].Text = "0";
+                return;
+            }
             if (m_550Check.Checked) m_tCurConfig.m_uTestItem550 = 1; else m_tCurConfig.m_uTestItem550 = 0;
             if (m_850Check.Checked) m_tCurConfig.m_uTestItem850 = 1; else m_tCurConfig.m_uTestItem850 = 0;
             if (m_940Check.Checked) m_tCurConfig.m_uTestItem940 = 1; else m_tCurConfig.m_uTestItem940 = 0;
 
-            // The six limits are parsed into m_tCurConfig before any check runs. If a later check
-            // returns early, the parsed values stay in the shared config object, but nothing is
-            // written to the ini file.
+            // The six limits, each a number by now, are parsed into m_tCurConfig before the range
+            // checks run. If a later check returns early, the parsed values stay in the shared
+            // config object, but nothing is written to the ini file; ShowConfigDlg reads the file
+            // back into the config once the dialog closes.
             m_tCurConfig.m_uWaveLimitUp550 = float.Parse(m_550Up.Text);
             m_tCurConfig.m_uWaveLimitUp850 = float.Parse(m_850Up.Text);
             m_tCurConfig.m_uWaveLimitUp940 = float.Parse(m_940Up.Text);
@@ -307,11 +320,12 @@ namespace GALROLOR
         }
 
         /// <summary>
-        /// Accepts an optional sign, digits and at most one decimal point.
+        /// Accepts what int.Parse reads: an optional sign and digits, within the range of int.
         /// </summary>
         static public bool IsNumeric(string value)
         {
-            return Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$");
+            int m_iValue;
+            return int.TryParse(value, out m_iValue);
         }
 
         /// <summary>
