@@ -367,14 +367,11 @@ namespace GALROLOR
         // 设备设置面板
         public void ShowConfigDlg(ref SysConfig m_tCurSet)
         {            
-            // m_tCurSet is passed by ref so the dialog can edit the live configuration. The form's
-            // own m_tCurSysConfig is checked again after the dialog closes.
+            // The dialog edits a copy of m_tCurSet; a save or reset writes the ini file and puts it
+            // in use. The form's own m_tCurSysConfig is checked again after the dialog closes.
             SysMeterConfig m_tFrmConfig = new SysMeterConfig(ref m_tCurSet,this);
             m_tFrmConfig.ShowDialog(this);
             m_tFrmConfig.Dispose();//清除内存
-            // A refused or cancelled save leaves values in the config that were never written;
-            // the settings in use are the ones in the ini file, as last saved.
-            ReadIniConfig();
             // When the settings are saved, the old records are exported and then cleared, because
             // the wavelength set and limits may have changed and old rows would no longer match
             // the new columns.

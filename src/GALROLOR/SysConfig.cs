@@ -19,5 +19,13 @@ namespace GALROLOR
         public uint m_uFailNum;             //NG判定次数
         public float m_uWaveOffset;         //偏差值
         public uint m_uTotalNum;            //最大判定次数
+
+        /// <summary>
+        /// A copy, which a dialog can edit without changing the settings in use.
+        /// </summary>
+        public SysConfig Clone()
+        {
+            return (SysConfig)MemberwiseClone();
+        }
     }
 }

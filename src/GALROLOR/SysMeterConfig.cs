@@ -15,13 +15,14 @@ namespace GALROLOR
         public bool m_bSaveConfig = false;
 
         /// <summary>
-        /// The dialog keeps the config object and main window passed in. Saving and resetting write
-        /// into that config and call back into that window.
+        /// The dialog edits a copy of the config passed in, so a save that is refused changes no
+        /// setting in use. Saving and resetting write the ini file, have the main window read it
+        /// back into its config, and call back into that window.
         /// </summary>
         public SysMeterConfig(ref SysConfig m_tCurSet, FormMain m_tMainForm)
         {
             InitializeComponent();
-            m_tCurConfig = m_tCurSet;
+            m_tCurConfig = m_tCurSet.Clone();
             m_tWndForm = m_tMainForm;
         }
 
@@ -102,9 +103,8 @@ namespace GALROLOR
             if (m_940Check.Checked) m_tCurConfig.m_uTestItem940 = 1; else m_tCurConfig.m_uTestItem940 = 0;
 
             // The six limits, each a number by now, are parsed into m_tCurConfig before the range
-            // checks run. If a later check returns early, the parsed values stay in the shared
-            // config object, but nothing is written to the ini file; ShowConfigDlg reads the file
-            // back into the config once the dialog closes.
+            // checks run. If a later check returns early, the parsed values stay in the dialog's
+            // copy, but nothing is written to the ini file or put in use.
             m_tCurConfig.m_uWaveLimitUp550 = float.Parse(m_550Up.Text);
             m_tCurConfig.m_uWaveLimitUp850 = float.Parse(m_850Up.Text);
             m_tCurConfig.m_uWaveLimitUp940 = float.Parse(m_940Up.Text);
@@ -280,10 +280,11 @@ namespace GALROLOR
                 return;
             }
 
-            // The file is written first, then the main window's wavelength enables are refreshed
-            // from the same config values. Only after that is m_bSaveConfig raised and the grid
-            // columns updated.
+            // The file is written and read back into the main window's config first, then the
+            // window's wavelength enables are refreshed from those values. Only after that is
+            // m_bSaveConfig raised and the grid columns updated.
             SaveIniConfig();
+            m_tWndForm.ReadIniConfig();
             m_tWndForm.Set850nmEnbale((m_tCurConfig.m_uTestItem850 == 1) ? true : false);
             m_tWndForm.Set550nmEnbale((m_tCurConfig.m_uTestItem550 == 1) ? true : false);
             m_tWndForm.Set940nmEnbale((m_tCurConfig.m_uTestItem940 == 1) ? true : false);
@@ -405,6 +406,7 @@ namespace GALROLOR
             m_tCurConfig.m_uWaveOffset = 1;
 
             SaveIniConfig();
+            m_tWndForm.ReadIniConfig();
             m_tWndForm.Set850nmEnbale((m_tCurConfig.m_uTestItem850 == 1) ? true : false);
             m_tWndForm.Set550nmEnbale((m_tCurConfig.m_uTestItem550 == 1) ? true : false);
             m_tWndForm.Set940nmEnbale((m_tCurConfig.m_uTestItem940 == 1) ? true : false);

@@ -215,15 +215,16 @@ namespace GALROLOR.Tests
             string ini = TestSupport.IniPath();
             using (FormMain f = new FormMain())
             {
-                // Upper below lower, an empty limit, a count that is no whole number: each with 850 nm at 90-30.
+                // Upper below lower, an empty limit, a count that is no whole number: each with 850 nm at
+                // 90-30 and automatic counting.
                 foreach (string[] bad in new[] { new[] { "m_850Up", "20", "Upper limit mustn't be less than the lower limit!" },
                                                  new[] { "m_550Down", "", "Invalid lower limit, range 0-100!" },
                                                  new[] { "m_PassNum", "1.5", "Please input a positive integer!" } })
                 using (SysMeterConfig dlg = new SysMeterConfig(ref f.m_tCurSysConfig, f))
                 {
-                    f.ReadIniConfig();
                     dlg.InitDlgConfig(ref f.m_tCurSysConfig);
                     Field<TextBox>(dlg, "m_850Down").Text = "30";
+                    Field<RadioButton>(dlg, "m_AutoTriger").Checked = true;
                     Field<TextBox>(dlg, bad[0]).Text = bad[1];
 
                     List<string> shown = TestSupport.Answering(DialogResult.OK, () => Call(dlg, "SaveConfig_Click", dlg, EventArgs.Empty));
@@ -234,41 +235,13 @@ namespace GALROLOR.Tests
                     // A refused limit's box is reset to "0", both boxes when they are out of order.
                     if (bad[0] != "m_PassNum") Assert.Equal("0", Field<TextBox>(dlg, bad[0]).Text);
                     if (bad[0] == "m_850Up") Assert.Equal("0", Field<TextBox>(dlg, "m_850Down").Text);
+                    // The settings in use are not touched.
+                    Assert.Equal(new uint[] { 1, 1, 1, 0, 2, 3, 100 }, Settings(f.m_tCurSysConfig));
+                    Assert.Equal(new[] { 90f, 10f, 90f, 10f, 90f, 10f, 1f }, Limits(f.m_tCurSysConfig));
                 }
                 // The main window still shows the limits it had.
                 Assert.Equal("90.0%", Field<Label>(f, "m_850Up").Text);
             }
-        }
-
-        /// <summary>
-        /// Drives the dialogs that ShowConfigDlg opens: Parameter setup (fill, then Save once, and
-        /// closed if the save left it open), the message boxes (OK) and the export's file dialog (Cancel).
-        /// </summary>
-        static void ConfigDlg(FormMain f, Action<SysMeterConfig> fill)
-        {
-            bool pressed = false, done = false;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form d in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!d.Modal || !d.Visible) continue;
-                    SysMeterConfig cfg = d as SysMeterConfig;
-                    if (cfg == null)
-                        d.DialogResult = d.GetType().Name == "MessageBoxExForm" ? DialogResult.OK : DialogResult.Cancel;
-                    else if (done)
-                        cfg.Close();
-                    else if (!pressed)
-                    {
-                        pressed = true;
-                        fill(cfg);
-                        cfg.BeginInvoke(new MethodInvoker(() => { Call(cfg, "SaveConfig_Click", cfg, EventArgs.Empty); done = true; }));
-                    }
-                }
-            };
-            timer.Start();
-            f.ShowConfigDlg(ref f.m_tCurSysConfig);
-            timer.Dispose();
         }
 
         [Fact]
@@ -278,24 +251,30 @@ namespace GALROLOR.Tests
             string ini = TestSupport.IniPath();
             using (FormMain f = TestSupport.ShownMain())
             {
-                // A save refused at the counts, then the dialog closed: the settings in use stay.
-                ConfigDlg(f, cfg =>
+                // Drives the dialogs that ShowConfigDlg opens: Parameter setup (940 nm off, mode 1,
+                // Save), its confirmation (OK) and the export's file dialog (Cancel).
+                bool saved = false;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += delegate
                 {
-                    Field<TextBox>(cfg, "m_850Up").Text = "80";
-                    Field<RadioButton>(cfg, "m_AutoTriger").Checked = true;
-                    Field<TextBox>(cfg, "m_PassNum").Text = "0";
-                });
-                Assert.Equal(new uint[] { 1, 1, 1, 0, 2, 3, 100 }, Settings(f.m_tCurSysConfig));
-                Assert.Equal(90f, f.m_tCurSysConfig.m_uWaveLimitUp850);
-                Assert.False(File.Exists(ini));
-                Assert.Equal(3, f.m_ExeclList.Count);
-
-                // 940 nm off, mode 1, Save.
-                ConfigDlg(f, cfg =>
-                {
-                    Field<CheckBox>(cfg, "m_940Check").Checked = false;
-                    Field<RadioButton>(cfg, "m_MouseTriger").Checked = true;
-                });
+                    foreach (Form d in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!d.Modal || !d.Visible) continue;
+                        SysMeterConfig cfg = d as SysMeterConfig;
+                        if (cfg == null)
+                            d.DialogResult = d.GetType().Name == "MessageBoxExForm" ? DialogResult.OK : DialogResult.Cancel;
+                        else if (!saved)
+                        {
+                            saved = true;
+                            Field<CheckBox>(cfg, "m_940Check").Checked = false;
+                            Field<RadioButton>(cfg, "m_MouseTriger").Checked = true;
+                            cfg.BeginInvoke(new MethodInvoker(() => Call(cfg, "SaveConfig_Click", cfg, EventArgs.Empty)));
+                        }
+                    }
+                };
+                timer.Start();
+                f.ShowConfigDlg(ref f.m_tCurSysConfig);
+                timer.Dispose();
 
                 Assert.Equal(0u, f.m_tCurSysConfig.m_uTestItem940);
                 Assert.Equal("", Field<Label>(f, "m_940Up").Text);
