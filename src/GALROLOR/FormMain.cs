@@ -135,7 +135,8 @@ namespace GALROLOR
         public bool m_bTimeOutStartFlag = false;            //超时标识,false-没有超时
         public bool m_bCounterPressFlag = false;      //计数器启动标识符，true-启动状态
         /// <summary>
-        /// The message queue holds at most 20 entries.
+        /// Each data frame is copied into this 20-byte node and then into the message queue, which
+        /// has 20 slots and keeps one free, so it holds at most 19 unread frames.
         /// </summary>
         public HCMsgQueueSpace.MsgNode m_tMsgS = new HCMsgQueueSpace.MsgNode(20);            //接收的定义长度由程序定义: 定义消息队列类，最大长度20
         public DataDoWith.ComDataMsgMgr m_tComDataMgr = null;       //处理设备回复数据的线程
