@@ -62,10 +62,9 @@ namespace GALROLOR
             {
                 if (item.m_cDateTm == m_sTime)
                 {
-                    // A pass record is the one whose m_bPass equals MOUSEEVENTF_RIGHTUP; every
-                    // other value counts as a fail. Both totals are clamped so they never drop
-                    // below zero.
-                    if (item.m_bPass == MOUSEEVENTF_RIGHTUP)
+                    // A pass record is the one whose m_bPass equals 0x10; every other value counts
+                    // as a fail. Both totals are clamped so they never drop below zero.
+                    if (item.m_bPass == 0x10)
                         m_uSuccessTolNum = m_uSuccessTolNum <= 0 ? 0 : --m_uSuccessTolNum;
                     else
                         m_uFailTolNum = m_uFailTolNum <= 0 ? 0 : --m_uFailTolNum;
@@ -190,7 +189,7 @@ namespace GALROLOR
                 m_tItem.m_fTestValueC = Convert.ToSingle(m_tRow["ValueC"]);
                 m_tItem.m_bPass = Convert.ToByte(m_tRow["PassFlag"]);
                 m_tItem.m_cDateTm = Convert.ToString(m_tRow["TestTime"]);
-                if (m_tItem.m_bPass == MOUSEEVENTF_RIGHTUP)
+                if (m_tItem.m_bPass == 0x10)
                     m_uPassNum++;
                 else
                     m_uFailNum++;
@@ -215,7 +214,7 @@ namespace GALROLOR
         private void ShowGridItem()
         {
             string strTest;
-            if (m_tShowItem.m_bPass == MOUSEEVENTF_RIGHTUP) strTest = "Pass"; else strTest = "NG";
+            if (m_tShowItem.m_bPass == 0x10) strTest = "Pass"; else strTest = "NG";
 
             if (LessonGridCtrl == null) return;
 
@@ -254,7 +253,7 @@ namespace GALROLOR
             // The Delete cell's tag holds the record number for the delete handler.
             dataRow.Cells[6].Tag = m_tShowItem.m_uNO;
 
-            if (m_tShowItem.m_bPass != MOUSEEVENTF_RIGHTUP)
+            if (m_tShowItem.m_bPass != 0x10)
             {
                 // On a fail, bits 0x1, 0x2 and 0x4 of m_bPass mark channels A, B and C in red.
                 if ((m_tShowItem.m_bPass & 0x1) == 0x1) dataRow.Cells[1].Style.ForeColor = System.Drawing.Color.Red;
