@@ -123,41 +123,41 @@ namespace GALROLOR
         
         /// <summary>
         /// The checks run in order and the later ones overwrite the earlier ones. Role 3 also meets
-        /// the 0x1 and 0x2 tests, and an admin ID overrides any role. Quit is only enabled for
-        /// admin IDs, and Settings only when bit 0x2 is set or the user is an admin.
+        /// the 0x1 and 0x2 tests, and an admin ID overrides any role. User setup is only enabled
+        /// for admin IDs, and Parameter setup only when bit 0x2 is set or the user is an admin.
         /// </summary>
         public void SetRoleEnbale()
         {
-            DevComponents.DotNetBar.ButtonItem quitItem;
+            DevComponents.DotNetBar.ButtonItem userCfgItem;
             DevComponents.DotNetBar.ButtonItem SettingItem;
             if (Program.m_tUser.m_iUsrRole == 0)//normal user,no Settigns
             {
                 // The menu items are looked up by position, so reordering the bar breaks these
                 // casts.
-                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
-                quitItem.Enabled = false;
+                userCfgItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                userCfgItem.Enabled = false;
                 SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
                 SettingItem.Enabled = false;
             }
 
             if ((Program.m_tUser.m_iUsrRole & 0x1) == 1)      //Enable delete and Sign
             {
-                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
-                quitItem.Enabled = false;
+                userCfgItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                userCfgItem.Enabled = false;
                 SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
                 SettingItem.Enabled = false;
             }
             if ((Program.m_tUser.m_iUsrRole & 0x2) == 2)      //Enable Setting
             {
-                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
-                quitItem.Enabled = false;
+                userCfgItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                userCfgItem.Enabled = false;
                 SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
                 SettingItem.Enabled = true;
             }
             if ((Program.m_tUser.m_iUsrRole & 0x3) == 3)     //Enable Delect @ Setting
             {
-                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
-                quitItem.Enabled = false;
+                userCfgItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                userCfgItem.Enabled = false;
                 SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
                 SettingItem.Enabled = true;
             }
@@ -165,8 +165,8 @@ namespace GALROLOR
             if (Program.m_tUser.m_sUsrIDShow == "admin" 
                 || Program.m_tUser.m_sUsrIDShow == "888888")//Administrator--All function
             {
-                quitItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
-                quitItem.Enabled = true;
+                userCfgItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[0].SubItems[3];
+                userCfgItem.Enabled = true;
                 SettingItem = (DevComponents.DotNetBar.ButtonItem)this.dotNetBarManager1.Bars[0].Items[1];
                 SettingItem.Enabled = true;
             }
