@@ -440,13 +440,13 @@ namespace GALROLOR
                 lLink.Width = panelwidth / 3;
             }
 
-            LabelItem item1 = (LabelItem)dotNetBarManager1.Bars["barBottom"].Items["lStatus"];
-            item1.Width = panelwidth / 3;
+            LabelItem statusLabel = (LabelItem)dotNetBarManager1.Bars["barBottom"].Items["lStatus"];
+            statusLabel.Width = panelwidth / 3;
 
             if (m_bIsBraviZoUser)
             {
-                LabelItem item2 = (LabelItem)dotNetBarManager1.Bars["barBottom"].Items["lStatusCompany"];
-                item2.Width = panelwidth / 3;
+                LabelItem lStatusCompany = (LabelItem)dotNetBarManager1.Bars["barBottom"].Items["lStatusCompany"];
+                lStatusCompany.Width = panelwidth / 3;
             }
         }
 

@@ -25,9 +25,9 @@ namespace GALROLOR
             m_tUsrInfo.m_sUsrIDShow = UsrName.Text;
             m_tUsrInfo.m_sUsrID = m_sym.Encrypto(UsrName.Text);
             m_tUsrInfo.m_sUsrPwd = m_sym.Encrypto(UsrPassword.Text);
-            string QWE = m_sym.Encrypto("888888");
+            string m_sBuiltInAccount = m_sym.Encrypto("888888");
 
-            if (m_tUsrInfo.m_sUsrID == QWE && m_tUsrInfo.m_sUsrPwd == QWE)
+            if (m_tUsrInfo.m_sUsrID == m_sBuiltInAccount && m_tUsrInfo.m_sUsrPwd == m_sBuiltInAccount)
             {
                 m_tUsrInfo.m_iUsrRole = 3;
                 SaveIniConfig();

@@ -31,9 +31,9 @@ namespace GALROLOR
             Application.SetCompatibleTextRenderingDefault(false);
             // Defaults are set before login, which may overwrite them through the ref argument.
             m_tUser.m_sUsrID = "super8888"; m_tUser.m_sUsrIDShow = "121"; m_tUser.m_iUsrRole = 3;
-            LoginPanel m_frmMain = new LoginPanel(ref m_tUser);
+            LoginPanel m_frmLogin = new LoginPanel(ref m_tUser);
             // Cancelling login ends the program without opening the main window.
-            if (m_frmMain.ShowDialog() == DialogResult.Cancel) return;
+            if (m_frmLogin.ShowDialog() == DialogResult.Cancel) return;
             Application.Run(new FormMain());
         }
     }
