@@ -26,14 +26,14 @@ namespace GALROLOR
             // Counts the enabled wavelength items (0 to 3). Every array, column index and loop
             // bound below is sized from this count, so each header and data row holds count + 3
             // cells: NO, one per wavelength, Pass/NG and Time.
-            uint m_uResult=0,m_ReSave=0;
+            uint m_uWaveNum=0,m_uWaveSlot=0;
             int WRiteRowCount=0;
             if (m_tCurSysConfig.m_uTestItem550 == 1)
-                m_uResult++;
+                m_uWaveNum++;
             if(m_tCurSysConfig.m_uTestItem850 == 1)
-                m_uResult++;
+                m_uWaveNum++;
             if (m_tCurSysConfig.m_uTestItem940 == 1)
-                m_uResult++;
+                m_uWaveNum++;
 
             // HSSFWorkbook writes the binary .xls format, so the file name given should carry an
             // .xls extension for Excel to open it without a warning.
@@ -53,20 +53,20 @@ namespace GALROLOR
             // 8960 is 35. The layout is narrow NO, one 25-wide column per wavelength, narrow
             // Pass/NG, then a wide Time column, which is why each branch shifts the last two
             // widths right by one.
-            if(m_uResult==0)
+            if(m_uWaveNum==0)
             {
                 sheet.SetColumnWidth(0,3840);
                 sheet.SetColumnWidth(1, 6400);
                 sheet.SetColumnWidth(2, 8960);
             }
-            else if(m_uResult==1)//设置每列的宽度
+            else if(m_uWaveNum==1)//设置每列的宽度
             {
                 sheet.SetColumnWidth(0, 3840);
                 sheet.SetColumnWidth(1, 6400);
                 sheet.SetColumnWidth(2, 3840);
                 sheet.SetColumnWidth(3, 8960);
             }
-            else if(m_uResult==2)//设置每列的宽度
+            else if(m_uWaveNum==2)//设置每列的宽度
             {
                 sheet.SetColumnWidth(0, 3840);
                 sheet.SetColumnWidth(1, 6400);
@@ -74,7 +74,7 @@ namespace GALROLOR
                 sheet.SetColumnWidth(3, 3840);
                 sheet.SetColumnWidth(4, 8960);
             }
-            else if(m_uResult==3) //设置每列的宽度
+            else if(m_uWaveNum==3) //设置每列的宽度
             {
                 sheet.SetColumnWidth(0, 3840);
                 sheet.SetColumnWidth(1, 6400);
@@ -110,38 +110,38 @@ namespace GALROLOR
             // These three arrays are filled in the same 550, 850, 940 order as the data columns
             // below. Changing the order in one place but not the other would put limits and values
             // under the wrong wavelength heading.
-            String[] TempWaveLimitUpRule= new String[m_uResult];
-            String[] TempWaveLimitDownRule = new String[m_uResult];
-            String[] TempWaveRuleLength = new String[m_uResult];
-            // m_ReSave moves forward only for enabled items, so the enabled wavelengths are packed
+            String[] TempWaveLimitUpRule= new String[m_uWaveNum];
+            String[] TempWaveLimitDownRule = new String[m_uWaveNum];
+            String[] TempWaveRuleLength = new String[m_uWaveNum];
+            // m_uWaveSlot moves forward only for enabled items, so the enabled wavelengths are packed
             // into slots 0..count-1 with no gaps. For example, with only 850 and 940 enabled, 850
             // goes to slot 0 and 940 to slot 1.
             if (m_tCurSysConfig.m_uTestItem550 == 1) 
             {
-                TempWaveRuleLength[m_ReSave] = String.Format("{0}nm", 550);
-                TempWaveLimitUpRule[m_ReSave] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitUp550);
-                TempWaveLimitDownRule[m_ReSave] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitDown550);
-                m_ReSave++;
+                TempWaveRuleLength[m_uWaveSlot] = String.Format("{0}nm", 550);
+                TempWaveLimitUpRule[m_uWaveSlot] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitUp550);
+                TempWaveLimitDownRule[m_uWaveSlot] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitDown550);
+                m_uWaveSlot++;
             }
             if (m_tCurSysConfig.m_uTestItem850 == 1) 
             {
-                TempWaveRuleLength[m_ReSave] = String.Format("{0}nm", 850);
-                TempWaveLimitUpRule[m_ReSave] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitUp850);
-                TempWaveLimitDownRule[m_ReSave] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitDown850);
-                m_ReSave++;
+                TempWaveRuleLength[m_uWaveSlot] = String.Format("{0}nm", 850);
+                TempWaveLimitUpRule[m_uWaveSlot] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitUp850);
+                TempWaveLimitDownRule[m_uWaveSlot] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitDown850);
+                m_uWaveSlot++;
             }
             if (m_tCurSysConfig.m_uTestItem940 == 1) 
             {
-                TempWaveRuleLength[m_ReSave] = String.Format("{0}nm", 940);
-                TempWaveLimitUpRule[m_ReSave] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitUp940);
-                TempWaveLimitDownRule[m_ReSave] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitDown940);
-                m_ReSave++;
+                TempWaveRuleLength[m_uWaveSlot] = String.Format("{0}nm", 940);
+                TempWaveLimitUpRule[m_uWaveSlot] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitUp940);
+                TempWaveLimitDownRule[m_uWaveSlot] = String.Format("{0}%", m_tSysConfig.m_uWaveLimitDown940);
+                m_uWaveSlot++;
              }
 
             WRiteRowCount=0;
             // Data cells start at column 1 because column 0 holds the row label on each header
             // row.
-            while (WRiteRowCount < m_uResult)
+            while (WRiteRowCount < m_uWaveNum)
             {
                 var NewCell011x = dataRow01.CreateCell(WRiteRowCount+1);
                 NewCell011x.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
@@ -155,7 +155,7 @@ namespace GALROLOR
             NewCell012.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             NewCell012.SetCellValue("Upper Limit");
             WRiteRowCount = 0;
-            while (WRiteRowCount < m_uResult)
+            while (WRiteRowCount < m_uWaveNum)
             {
                 var NewCell011y = dataRow02.CreateCell(WRiteRowCount+1);
                 NewCell011y.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
@@ -168,7 +168,7 @@ namespace GALROLOR
             NewCell013.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             NewCell013.SetCellValue("Lower Limit");
             WRiteRowCount=0;
-            while (WRiteRowCount < m_uResult)
+            while (WRiteRowCount < m_uWaveNum)
             {
                 var NewCell011z = dataRow03.CreateCell(WRiteRowCount+1);
                 NewCell011z.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
@@ -183,9 +183,9 @@ namespace GALROLOR
             NewCell0111.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             NewCell0111.SetCellValue("Pass");
 
-            var dataRow041 = dataRow04.CreateCell(1);
-            dataRow041.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-            dataRow041.SetCellValue(m_uPassNum.ToString());
+            var NewCell041 = dataRow04.CreateCell(1);
+            NewCell041.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            NewCell041.SetCellValue(m_uPassNum.ToString());
             //#############################ng
             var dataRow05 = sheet.CreateRow(5);
             dataRow05.Height = 400;
@@ -193,9 +193,9 @@ namespace GALROLOR
             NewCell0112.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             NewCell0112.SetCellValue("NG");
 
-            var dataRow051 = dataRow05.CreateCell(1);
-            dataRow051.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-            dataRow051.SetCellValue(m_uFailNum.ToString());
+            var NewCell051 = dataRow05.CreateCell(1);
+            NewCell051.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            NewCell051.SetCellValue(m_uFailNum.ToString());
             //#############################total
             var dataRow06 = sheet.CreateRow(6);
             dataRow06.Height = 400;
@@ -203,41 +203,41 @@ namespace GALROLOR
             NewCell0113.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             NewCell0113.SetCellValue("Total");
 
-            var dataRow061 = dataRow06.CreateCell(1);
-            dataRow061.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            var NewCell061 = dataRow06.CreateCell(1);
+            NewCell061.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             // Total is computed here as pass + fail and not taken from a separate counter. Both
             // are uint, so the sum would wrap past 4294967295.
-            dataRow061.SetCellValue((m_uFailNum+m_uPassNum).ToString());
+            NewCell061.SetCellValue((m_uFailNum+m_uPassNum).ToString());
 
             // Row 7 is left blank on purpose as a spacer, so the record table header sits on row 8
             // and the records start at row 9.
-            var dataRow07 = sheet.CreateRow(8);
-            dataRow07.Height = 400;
-            var NewCell0114 = dataRow07.CreateCell(0);
+            var dataRow08 = sheet.CreateRow(8);
+            dataRow08.Height = 400;
+            var NewCell0114 = dataRow08.CreateCell(0);
             NewCell0114.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             NewCell0114.SetCellValue("NO");
 
             WRiteRowCount = 0;
-            while(WRiteRowCount < m_uResult)
+            while(WRiteRowCount < m_uWaveNum)
             {
-                var dataRow072 = dataRow07.CreateCell(WRiteRowCount+1);
-                dataRow072.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-                dataRow072.SetCellValue("Transmission(" + TempWaveRuleLength[WRiteRowCount]+")");
+                var NewCell08x = dataRow08.CreateCell(WRiteRowCount+1);
+                NewCell08x.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                NewCell08x.SetCellValue("Transmission(" + TempWaveRuleLength[WRiteRowCount]+")");
                 WRiteRowCount++;
             }
             // Pass/NG and Time always follow the wavelength columns, at index count + 1 and count
             // + 2. With two wavelengths they land in columns 3 and 4.
-            var dataRow0711 = dataRow07.CreateCell((int)m_uResult + 1);
-            dataRow0711.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-            dataRow0711.SetCellValue("Pass/NG");
+            var NewCell08y = dataRow08.CreateCell((int)m_uWaveNum + 1);
+            NewCell08y.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            NewCell08y.SetCellValue("Pass/NG");
 
-            var dataRow07112 = dataRow07.CreateCell((int)m_uResult + 2);
-            dataRow07112.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-            dataRow07112.SetCellValue("Time");
+            var NewCell08z = dataRow08.CreateCell((int)m_uWaveNum + 2);
+            NewCell08z.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            NewCell08z.SetCellValue("Time");
             WRiteRowCount = 0;
-            // m_uRoule numbers the exported rows 1, 2, 3... in list order. It ignores the record's
+            // m_iRowNo numbers the exported rows 1, 2, 3... in list order. It ignores the record's
             // stored m_uNO, so the sheet numbering always restarts at 1.
-            int m_uRoule = 1;
+            int m_iRowNo = 1;
 
             foreach (ExcelData tShowItem in m_ExeclList)   //加载数据 每一行
             {
@@ -245,11 +245,11 @@ namespace GALROLOR
                 var Item = sheet.CreateRow(WRiteRowCount + 9);
                 // TempStatusArr runs parallel to TempStrArr. A 1 marks a cell to be drawn in the
                 // red italic abnormal style, and a 0 keeps the default style.
-                String[] TempStrArr = new string[m_uResult + 3];
-                byte[] TempStatusArr = new byte[m_uResult + 3];
+                String[] TempStrArr = new string[m_uWaveNum + 3];
+                byte[] TempStatusArr = new byte[m_uWaveNum + 3];
                 int m_uCount = 0,m_uIsOkCount=0;
 
-                TempStrArr[m_uCount++] =  m_uRoule++.ToString();
+                TempStrArr[m_uCount++] =  m_iRowNo++.ToString();
                 TempStatusArr[m_uIsOkCount++] = (byte)0;
                 if (m_tCurSysConfig.m_uTestItem550 == 1)
                 {
@@ -302,7 +302,7 @@ namespace GALROLOR
                 TempStatusArr[m_uIsOkCount++] = (byte)0;
                 int ColSaveCount = 0;
 
-                while(ColSaveCount< (m_uResult + 3))
+                while(ColSaveCount< (m_uWaveNum + 3))
                 {
                     var DataCell = Item.CreateCell(ColSaveCount);
                     DataCell.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
