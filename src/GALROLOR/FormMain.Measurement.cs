@@ -250,7 +250,7 @@ namespace GALROLOR
                 int m_uCount = 0,m_uIsOkCount=0;
 
                 TempStrArr[m_uCount++] =  m_iRowNo++.ToString();
-                TempStatusArr[m_uIsOkCount++] = (byte)0;
+                TempStatusArr[m_uIsOkCount++] = 0;
                 if (m_tCurSysConfig.m_uTestItem550 == 1)
                 {
                     // 255 is the marker that SetItemToList stores when a result had no valid
@@ -262,10 +262,10 @@ namespace GALROLOR
                     // Bits 0x01, 0x02 and 0x04 of m_bPass flag 550, 850 and 940. A set bit turns
                     // the cell red, so a set bit marks that wavelength as out of limits rather
                     // than as passing.
-                    if ((tShowItem.m_bPass & (byte)0x01) == 1)
-                        TempStatusArr[m_uIsOkCount++] = (byte)1;
+                    if ((tShowItem.m_bPass & 0x01) == 1)
+                        TempStatusArr[m_uIsOkCount++] = 1;
                     else
-                        TempStatusArr[m_uIsOkCount++] = (byte)0;
+                        TempStatusArr[m_uIsOkCount++] = 0;
 
                 }
                 if (m_tCurSysConfig.m_uTestItem850 == 1)
@@ -274,10 +274,10 @@ namespace GALROLOR
                         TempStrArr[m_uCount++] = tShowItem.m_fTestValueB.ToString("f2") + "%";
                     else
                         TempStrArr[m_uCount++] = "--"; 
-                    if ((tShowItem.m_bPass & (byte)0x02) == 2)
-                        TempStatusArr[m_uIsOkCount++] = (byte)1;
+                    if ((tShowItem.m_bPass & 0x02) == 2)
+                        TempStatusArr[m_uIsOkCount++] = 1;
                     else
-                        TempStatusArr[m_uIsOkCount++] = (byte)0;
+                        TempStatusArr[m_uIsOkCount++] = 0;
                 }
                 if (m_tCurSysConfig.m_uTestItem940 == 1)
                 {
@@ -285,21 +285,21 @@ namespace GALROLOR
                         TempStrArr[m_uCount++] = tShowItem.m_fTestValueC.ToString("f2") + "%";
                     else
                         TempStrArr[m_uCount++] = "--";
-                    if ((tShowItem.m_bPass & (byte)0x04) == 4)
-                        TempStatusArr[m_uIsOkCount++] = (byte)1;
+                    if ((tShowItem.m_bPass & 0x04) == 4)
+                        TempStatusArr[m_uIsOkCount++] = 1;
                     else
-                        TempStatusArr[m_uIsOkCount++] = (byte)0;
+                        TempStatusArr[m_uIsOkCount++] = 0;
                 }
 
                 // Only the exact value 0x10 counts as Pass. Any other byte, including 0x10
                 // combined with other bits, is written as NG and shown red.
                 TempStrArr[m_uCount++] = (tShowItem.m_bPass == 0x10) ?"Pass" : "NG";
                 if (tShowItem.m_bPass == 0x10)
-                    TempStatusArr[m_uIsOkCount++] = (byte)0;
+                    TempStatusArr[m_uIsOkCount++] = 0;
                 else
-                    TempStatusArr[m_uIsOkCount++] = (byte)1;
+                    TempStatusArr[m_uIsOkCount++] = 1;
                 TempStrArr[m_uCount++] = tShowItem.m_cDateTm;
-                TempStatusArr[m_uIsOkCount++] = (byte)0;
+                TempStatusArr[m_uIsOkCount++] = 0;
                 int ColSaveCount = 0;
 
                 while(ColSaveCount< (m_uWaveNum + 3))

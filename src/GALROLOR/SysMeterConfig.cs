@@ -255,7 +255,7 @@ namespace GALROLOR
             }
             m_tCurConfig.m_uPassNum = UInt32.Parse(m_PassNum.Text);
             m_tCurConfig.m_uFailNum = UInt32.Parse(m_FailNum.Text);
-            m_tCurConfig.m_uWaveOffset = (float)(UInt32.Parse(m_OffsetV.Text));
+            m_tCurConfig.m_uWaveOffset = UInt32.Parse(m_OffsetV.Text);
             m_tCurConfig.m_uTotalNum = UInt32.Parse(m_EndNum.Text);
             if (m_tCurConfig.m_uTestMode == 2)
             {
