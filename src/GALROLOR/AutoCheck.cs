@@ -19,7 +19,7 @@ namespace GALROLOR
         /// The 11-byte probe frame sent to every candidate port; it starts with 0xab 0x10, the same
         /// header CommConnectCmdIsOK accepts in a reply.
         /// </summary>
-        private byte[] m_cSearchCommand = new byte[11] { 0xab, 0x10, 0, 100, 0, 0x01, 2, 0, 0x01, 0xe9, 19 };
+        private byte[] m_cSearchCommand = { 0xab, 0x10, 0x00, 0x64, 0x00, 0x01, 0x02, 0x00, 0x01, 0xe9, 0x13 };
         public bool m_bIsFinishFlag = false;
         public int m_uScanComItemNum = 0;
         public string m_sCurComPort;
@@ -30,7 +30,6 @@ namespace GALROLOR
             this.InitCommSet();
 
             m_tCurMainWnd = m_tMainWnd;
-            this.m_BackgroundWorker = null;
             this.m_BackgroundWorker = new BackgroundWorker();
             this.m_BackgroundWorker.WorkerReportsProgress = true;
             this.m_BackgroundWorker.WorkerSupportsCancellation = true;
@@ -113,16 +112,15 @@ namespace GALROLOR
         /// </summary>
         public bool CheckComPortIsPass(string m_sComPort)
         {
-            SerialPort sRbSerailPort = null;
             bool m_IsError = false;
-            sRbSerailPort = new SerialPort(m_sComPort, 9600, Parity.None, 8, StopBits.One);
-            sRbSerailPort.ReadBufferSize = 256;
-            sRbSerailPort.WriteBufferSize = 256;
-            if (!sRbSerailPort.IsOpen)
+            SerialPort m_tSerialPort = new SerialPort(m_sComPort, 9600, Parity.None, 8, StopBits.One);
+            m_tSerialPort.ReadBufferSize = 256;
+            m_tSerialPort.WriteBufferSize = 256;
+            if (!m_tSerialPort.IsOpen)
             {
                 try
                 {
-                    sRbSerailPort.Open();
+                    m_tSerialPort.Open();
                 }
                 catch (System.Exception)
                 {
@@ -130,43 +128,41 @@ namespace GALROLOR
                 }
                 finally
                 {
-                    if (m_IsError) sRbSerailPort.Close();
+                    if (m_IsError) m_tSerialPort.Close();
                 }
             }
             
-            if (sRbSerailPort.IsOpen == false) return false;
+            if (m_tSerialPort.IsOpen == false) return false;
             // Input already buffered is discarded before the probe goes out, so a stale reply is
             // not mistaken for this device's answer and a quick answer is not thrown away. The
             // output is never discarded: where Write returns before the bytes are sent (Mono on
             // Linux), that dropped the probe.
-            sRbSerailPort.DiscardInBuffer();
-            sRbSerailPort.Write(m_cSearchCommand, 0, 11);
+            m_tSerialPort.DiscardInBuffer();
+            m_tSerialPort.Write(m_cSearchCommand, 0, m_cSearchCommand.Length);
             DateTime StartTime = DateTime.Now;
-            bool blWaitStatus = true;
-            while (blWaitStatus)
+            while (true)
             {
                 // Polls every 200 ms. The timeout test follows the data test, so a port gets about
                 // five polls, and data arriving on the last poll still counts.
                 Thread.Sleep(200);
-                if (sRbSerailPort.BytesToRead > 0)
+                if (m_tSerialPort.BytesToRead > 0)
                 {
                     break;
                 }
                 else if (DateTime.Now.Subtract(StartTime).TotalMilliseconds > 1000)
                 {
-                    if (sRbSerailPort.IsOpen) sRbSerailPort.Close();
-                    blWaitStatus = false;
+                    if (m_tSerialPort.IsOpen) m_tSerialPort.Close();
                     return false;
                 }// check timeout
             }
             // The array is sized from BytesToRead at this moment. Bytes that arrive later are not
             // read.
-            byte[] ReceiveArray = new byte[sRbSerailPort.BytesToRead];
-            int nCount = sRbSerailPort.Read(ReceiveArray, 0, ReceiveArray.Length);
-            if (sRbSerailPort.IsOpen)
+            byte[] ReceiveArray = new byte[m_tSerialPort.BytesToRead];
+            int nCount = m_tSerialPort.Read(ReceiveArray, 0, ReceiveArray.Length);
+            if (m_tSerialPort.IsOpen)
             {
-                sRbSerailPort.Close();
-                sRbSerailPort.Dispose();
+                m_tSerialPort.Close();
+                m_tSerialPort.Dispose();
                 Thread.Sleep(2);
             }
             if (nCount > 0)
@@ -214,7 +210,6 @@ namespace GALROLOR
 
         private void UpdateProgress(object sender, ProgressChangedEventArgs e)
         {
-            int percent = e.ProgressPercentage;
             // The bar is capped at Maximum, so extra reports after a match cannot overflow it.
             if (PrgssItem.Value < PrgssItem.Maximum) PrgssItem.Value += PrgssItem.Step;
         }
