@@ -421,8 +421,6 @@ namespace GALROLOR
             }
             //创建一个全新的端口
             m_CommPort = new HCSerialPort();
-            if (m_CommPort == null)
-                return false;
              // 如果打开端口失败，则返回失败
             if (m_CommPort.Open(m_sComPort, 9600, 8, 0, 1, 500, new SerialPortDataReceiveEventArgs(CommDataArrived)) == 0)
             {
@@ -522,7 +520,7 @@ namespace GALROLOR
                     // Test data is acknowledged right away with the reply command, and the timeout
                     // check is armed, before the frame is queued for processing.
                     m_bTimeOutStartFlag = true;
-                    m_tPort.Write(m_cReplayCmd, 8);
+                    m_tPort.Write(m_cReplayCmd, m_cReplayCmd.Length);
                    
                     // m_tMsgS is a single shared buffer that is reused for every frame. This
                     // relies on PutDataIntoQueue taking its own copy before the next frame
@@ -913,8 +911,6 @@ namespace GALROLOR
             }
 
             ExcelData m_tTempData = new ExcelData();
-            if (m_tTempData == null)
-                return;
             m_tTempData.m_uNO=m_uPointer ;
             m_tTempData.m_bPass = m_bIsPass;
             if (m_bIsOverConterTotalFlag)
@@ -932,7 +928,6 @@ namespace GALROLOR
                 m_tTempData.m_fTestValueC = m_fCaptureValueC;
             }
             m_tTempData.m_cDateTm = dateTime.ToString("yyyy-MM-dd HH:mm:ss");
-            m_tTempData.m_uNO=m_uPointer ;
             if (m_ExeclList == null)
                 return;
             m_ExeclList.Add(m_tTempData);
@@ -958,7 +953,7 @@ namespace GALROLOR
 
             if ((m_CommPort != null)&&( m_CommPort.Opened))
             {
-                m_CommPort.Write(m_cSearchCommand, 11);
+                m_CommPort.Write(m_cSearchCommand, m_cSearchCommand.Length);
             }
         }
     }

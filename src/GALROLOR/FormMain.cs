@@ -174,7 +174,7 @@ namespace GALROLOR
             //state-传递给该委托一个对象
             //timeoutinterval-等待handle的过期时间,1000定义为1秒
             //executeOnlyOnce-指定是否多次调用执行该线程，如果是多次调用则执行完线程之后重新放到线程池中
-            System.Threading.ThreadPool.RegisterWaitForSingleObject(Program.ProgramStarted, OnProgramStarted, null, -1, false);       //声明线程，该线程用于处理线程池中的线程执行结束之后处理
+            System.Threading.ThreadPool.RegisterWaitForSingleObject(Program.ProgramStarted, OnProgramStarted, null, Timeout.Infinite, false);       //声明线程，该线程用于处理线程池中的线程执行结束之后处理
             m_tCurSysConfig = new SysConfig();      //实例化
             // The pass and fail totals go in by ref so the database read can set them. They are
             // zeroed just above, so they stay at zero if nothing changes them.
