@@ -84,7 +84,7 @@ namespace GALROLOR
         }
         private void SaveConfig_Click(object sender, EventArgs e)
         {
-            UInt32 m = 0;
+            UInt32 m_uWaveNum = 0;
             // A limit box that is empty or holds no number is refused like a limit out of range:
             // the box is reset to "0" and nothing is changed or saved.
             float m_fLimit;
@@ -116,7 +116,7 @@ namespace GALROLOR
             DevComponents.DotNetBar.MessageBoxEx.UseSystemLocalizedString = false;
             if (m_550Check.Checked)
             {
-                m++;
+                m_uWaveNum++;
                 // For each checked wavelength the order is: the upper limit must not be below the
                 // lower limit, then each limit must lie in 0-100. The first failure resets the
                 // offending box or boxes to "0" and stops the save.
@@ -147,7 +147,7 @@ namespace GALROLOR
             // range check.
             if (m_850Check.Checked)
             {
-                m++;
+                m_uWaveNum++;
                 if (m_tCurConfig.m_uWaveLimitUp850 < m_tCurConfig.m_uWaveLimitDown850)
                 {
                     DevComponents.DotNetBar.MessageBoxEx.Show("Upper limit mustn't be less than the lower limit!", "Parameter setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -173,7 +173,7 @@ namespace GALROLOR
 
             if (m_940Check.Checked)
             {
-                m++;
+                m_uWaveNum++;
                 if (m_tCurConfig.m_uWaveLimitUp940 < m_tCurConfig.m_uWaveLimitDown940)
                 {
                     DevComponents.DotNetBar.MessageBoxEx.Show("Upper limit mustn't be less than the lower limit!", "Parameter setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -197,9 +197,9 @@ namespace GALROLOR
                 }
             }
 
-            // m counts the checked wavelengths. Saving with none checked is refused, but only
-            // after every checked wavelength has passed its own checks.
-            if (m == 0)
+            // m_uWaveNum counts the checked wavelengths. Saving with none checked is refused, but
+            // only after every checked wavelength has passed its own checks.
+            if (m_uWaveNum == 0)
             {
                 DevComponents.DotNetBar.MessageBoxEx.Show("Select at least one test wavelength!", "Parameter setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
