@@ -40,7 +40,6 @@ namespace GALROLOR
                 // Cells[0].Tag holds the database ID and Cells[1].Tag the raw privilege code.
                 // Modify and delete read these Tags instead of the displayed text.
                 UserMgrGrid.Rows[m_uRowIdx].Cells[0].Tag = myDataTemp.Tables[0].Rows[i]["ID"].ToString();
-                UserMgrGrid.Rows[m_uRowIdx].Cells[0].Tag = myDataTemp.Tables[0].Rows[i]["ID"].ToString();
                 UserMgrGrid.Rows[m_uRowIdx].Cells[0].Value = myDataTemp.Tables[0].Rows[i]["UserS"].ToString();
                 // The privilege code is a bit field: 0 means read only, bit 0x01 allows deleting
                 // data, bit 0x02 allows editing configuration. For example 3 shows "Delete
