@@ -113,9 +113,9 @@ namespace GALROLOR
             String[] TempWaveLimitUpRule= new String[m_uWaveNum];
             String[] TempWaveLimitDownRule = new String[m_uWaveNum];
             String[] TempWaveRuleLength = new String[m_uWaveNum];
-            // m_uWaveSlot moves forward only for enabled items, so the enabled wavelengths are packed
-            // into slots 0..count-1 with no gaps. For example, with only 850 and 940 enabled, 850
-            // goes to slot 0 and 940 to slot 1.
+            // m_uWaveSlot moves forward only for enabled items, so the enabled wavelengths are
+            // packed into slots 0..count-1 with no gaps. For example, with only 850 and 940
+            // enabled, 850 goes to slot 0 and 940 to slot 1.
             if (m_tCurSysConfig.m_uTestItem550 == 1) 
             {
                 TempWaveRuleLength[m_uWaveSlot] = String.Format("{0}nm", 550);
